@@ -229,9 +229,9 @@ namespace Imp.PortMidiDotNet
         return;
       }
 
-      // The incoming note value might not be a status byte. If it is a data byte, then we're still receiving
+      // The incoming event's low byte might not be a status byte. If it is a data byte, then we're still receiving
       // a sys-ex message.
-      var isSysExData = _isSysExInProgress && eventData.Message < 0x7F;
+      var isSysExData = _isSysExInProgress && (eventData.Message & 0xFF) < 0x80;
       if (isSysExData)
       {
         processSysExMessage(eventData.Message);

@@ -1,45 +1,30 @@
 using HidLibrary;
-using TormeLia.BaseClasses;
-using TormeLia.DeviceClasses;
 using TormeLia.DialogClasses;
-using TormeLia.Faults;
-using TormeLia.GlueComponents;
-using TormeLia.GlueComponents.AdvancedDialogClasses;
-using TormeLia.GlueComponents.DeviceSetupClasses;
-using TormeLia.GlueComponents.FCUClasses;
-using TormeLia.GlueComponents.FSCockpitClasses;
-using TormeLia.GlueComponents.TimingClasses;
-using TormeLia.GlueComponents.UserDataFileClasses;
-using TormeLia.GlueComponents.XMLParameterClasses;
+using TormeLia.SaitekPanels;
 using TormeLia.Scripting;
 using TormeLia.SimConnectDefinitions;
 using TormeLia.SimConnector;
-using TormeLia.SystemControlClasses;
-using TormeLia.WebAPI;
 using TormeLia.WebAPI.FlightPlans;
 using TormeLia.WebAPI.JSON;
-using TormeLia.WebAPI.Managers;
-using TormeLia.WebAPI.Manifests;
-using TormeLia.WebAPI.Passengers;
-using TormeLia.WebAPI.Profiles;
-using TormeLia.WebAPI.Variables;
+using TormeLia.Templates;
+using TormeLia.VirtualGauges;
 using Microsoft.Win32;
 using Newtonsoft.Json;
-using PortMidiSharp;
+using Imp.PortMidiDotNet;
 using SharpDX.DirectInput;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Interop;
-using WPFSoundVisualizationLib;
 using LockheedMartin.Prepar3D.SimConnect;
-using TormeLia.WebAPI.EconDataBase;
 using LockheedMartin.Prepar3D.SimConnect;
 using System.Windows.Markup;
 using System.CodeDom;
@@ -140,7 +125,7 @@ namespace TormeLia
 
         Sim.Connect.AddToClientDataDefinition(DEFINITIONS.JSON_STRING, 0, (uint)CLIENT_AREA_SIZE, 0, 0);
 
-        Sim.Connect.RegisterClientDataDefineStruct<caJsonStruct>(DEFINITIONS.JSON_STRING);
+        RegisterClientDataDefineStruct<caJsonStruct>(DEFINITIONS.JSON_STRING);
       }
       catch (Exception ex)
       {
@@ -425,10 +410,9 @@ namespace TormeLia
             {
               profile.StartupLog("PL (" + PosInitCounter.ToString() + ") " + currentAircraftData.latitude.ToString() + " " + currentAircraftData.longitude.ToString() + " " + currentAircraftData.altitude.ToString() + " " + currentAircraftData.staticCG.ToString());
             }
-            // The position counts as set once |lat + lon| exceeds 0.1 degree, which rules out the
-            // 0/0 start value. Lat 10 with lon -10 sums to 0 and also stays unset. Once set,
-            // polling stops.
-            if ((Math.Abs(currentAircraftData.latitude + currentAircraftData.longitude) > 0.1))
+            // The position counts as set once |lat| + |lon| exceeds 0.1 degree, which rules out the
+            // 0/0 start value. Once set, polling stops.
+            if ((Math.Abs(currentAircraftData.latitude) + Math.Abs(currentAircraftData.longitude) > 0.1))
             {
               PositionInitialized = true;
               Sim.RequestDataOnSimObject(DATA_REQUESTS.POSINIT_LOOP, DEFINITIONS.USER_DATA, SimConnect.SIMCONNECT_OBJECT_ID_USER, SIMCONNECT_PERIOD.NEVER, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT);
@@ -505,8 +489,8 @@ namespace TormeLia
 
     /// <summary>
     /// A limit of 0 turns off clamping. Positive values round to nearest, with halves going to even
-    /// (2.5 becomes 2). A negative value becomes uint.MaxValue plus the rounded value: -1 gives
-    /// 4294967294, and 20000 clamps to 16383.
+    /// (2.5 becomes 2). A negative value becomes uint.MaxValue + 1 plus the rounded value, its
+    /// 32-bit pattern: -1 gives 4294967295, and 20000 clamps to 16383.
     /// </summary>
     private uint EncodeDouble(double val, int limit)
     {
@@ -520,7 +504,7 @@ namespace TormeLia
         return Convert.ToUInt32(val);
       }
 
-      return Convert.ToUInt32(uint.MaxValue + Convert.ToInt32(val));
+      return Convert.ToUInt32(uint.MaxValue + 1L + Convert.ToInt32(val));
     }
 
     private void simconnect_OnRecvOpen(SimConnect sender, SIMCONNECT_RECV_OPEN data)
@@ -625,6 +609,431 @@ namespace TormeLia
           break;
       }
     }
+    #endregion
+
+    #region Fields and types
+
+    public enum EVENTS
+    {
+      PAUSE,
+      CRASHED,
+      SIMSTART,
+      SIMSTOP,
+      SIM,
+      VIEW,
+      FLIGHTLOAD,
+      AIRCRAFTLOAD,
+      FLIGHTPLANLOAD,
+      MFD_ZOOM_IN,
+      MFD_ZOOM_OUT,
+      MFD_PAGE_UP,
+      MFD_PAGE_DOWN,
+      GPS_FLIGHTPLAN_BUTTON,
+      DISPLAY_FLIGHTPLAN,
+      SCREENSHOT,
+      SLEW_TOGGLE
+    }
+
+    public enum NOTIFICATION_GROUPS
+    {
+      GPS_GROUP,
+      EVENT_GROUP
+    }
+
+    public enum DEFINITIONS
+    {
+      USER_DATA,
+      AC_DATA,
+      JSON_STRING
+    }
+
+    public enum DATA_REQUESTS
+    {
+      NO_REQUEST,
+      SYSTEM_STATE,
+      REQUEST_AC_DATA,
+      POSINIT_LOOP,
+      USER_DATA_LOOP,
+      FLIGHTPLAN_ACTIVE,
+      RELOAD_FLIGHTPLAN_LOOP,
+      GET_LVAR_DEFS,
+      GET_EVENTS
+    }
+
+    public enum CLIENT_DATA_AREAS
+    {
+      JSON_LVAR_DEF_CLIENT_AREA
+    }
+
+    public enum SIMULATOR
+    {
+      FSX,
+      FSX_SE,
+      P3D_V1,
+      P3D_V2,
+      P3D_V3,
+      P3D_V4
+    }
+
+    /// <summary>
+    /// One field per USER_DATA AddToDataDefinition call, in the same order: four FLOAT64 then two
+    /// INT64.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
+    public struct userDataStruct
+    {
+      public double latitude;
+      public double longitude;
+      public double altitude;
+      public double staticCG;
+      public long groundSpeed;
+      public long simOnGround;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
+    public struct acStruct
+    {
+      [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+      public string title;
+      [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+      public string category;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct caJsonStruct
+    {
+      [MarshalAs(UnmanagedType.ByValArray, SizeConst = CLIENT_AREA_SIZE)]
+      public byte[] json;
+    }
+
+    public const int CLIENT_AREA_SIZE = 8192;
+    private const int WM_USER_SIMCONNECT = 0x0402;
+
+    public static MainWindow Instance;
+    public static Dictionary<string, LVarValue> LocalVariables = new Dictionary<string, LVarValue>();
+    public static bool ProcessingActive = false;
+
+    public List<SaitekPanel> activeSaitekPanels = new List<SaitekPanel>();
+    public List<TemplateDevice> activeJoysticks = new List<TemplateDevice>();
+    public SimConnectWrapper Sim = null;
+    public Definitions profile = Definitions.Instance;
+
+    private IntPtr handle = IntPtr.Zero;
+    private HwndSource handleSource;
+    private PanelHandler panelHandler;
+    private DesktopFIPHandler desktopFipHandler;
+    private SIMULATOR activeSimulator;
+
+    private bool simpaused = false;
+    private bool SimulationRunning = false;
+    private bool SimSystemState = false;
+    private bool PositionInitialized = false;
+    private int PosInitCounter = 0;
+    private string airFile;
+    private acStruct currentAircraftTitle;
+    private userDataStruct currentAircraftData;
+    private AircraftConfiguration currentConfig;
+
+    private FlightPlan currentPlan;
+    private bool reloadPlan = false;
+    private int reloadCount = 0;
+
+    private LvarDefCommObj lVarDefComm = new LvarDefCommObj();
+    private caJsonStruct lvarDefJson = new caJsonStruct { json = new byte[CLIENT_AREA_SIZE] };
+    private int lvarDefCounter = 0;
+    private TimedMessageBox lvarDefMsg;
+    private EventObserver eventObserver;
+
+    #endregion
+
+    public MainWindow()
+    {
+      InitializeComponent();
+      Instance = this;
+    }
+
+    private void MainWindow_Loaded(object sender, RoutedEventArgs e)
+    {
+      PortMidi.Initialize();
+      tbRefreshRate.Text = profile.SimConnectRefreshRateHz.ToString();
+      if (profile.AutoConnect || profile.AutoStart)
+      {
+        ButtonConnect_Click(null, null);
+      }
+    }
+
+    private void MainWindow_Closing(object sender, CancelEventArgs e)
+    {
+      ButtonDisconnect_Click(null, null);
+      PortMidi.Terminate();
+    }
+
+    #region Connection
+
+    private IntPtr HandleSimConnectEvents(IntPtr hWnd, int message, IntPtr wParam, IntPtr lParam, ref bool isHandled)
+    {
+      isHandled = false;
+      try
+      {
+        if (message == WM_USER_SIMCONNECT && Sim != null)
+        {
+          Sim.Connect.ReceiveMessage();
+          isHandled = true;
+        }
+      }
+      catch (Exception ex)
+      {
+        profile.logIt("ReceiveMessage " + ex.Message);
+      }
+      return IntPtr.Zero;
+    }
+
+    private void ButtonConnect_Click(object sender, RoutedEventArgs e)
+    {
+      if (Sim != null) return;
+      try
+      {
+        if (handleSource == null)
+        {
+          handle = new WindowInteropHelper(this).Handle;
+          handleSource = HwndSource.FromHwnd(handle);
+          handleSource.AddHook(new HwndSourceHook(HandleSimConnectEvents));
+        }
+        Sim = new SimConnectWrapper(new SimConnect("TormeLia", handle, WM_USER_SIMCONNECT, null, 0));
+        PositionInitialized = false;
+        PosInitCounter = 0;
+        InitDataRequest();
+        Sim.RequestDataOnSimObject(DATA_REQUESTS.POSINIT_LOOP, DEFINITIONS.USER_DATA, SimConnect.SIMCONNECT_OBJECT_ID_USER, SIMCONNECT_PERIOD.SECOND, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT);
+        Sim.RequestDataOnSimObject(DATA_REQUESTS.USER_DATA_LOOP, DEFINITIONS.USER_DATA, SimConnect.SIMCONNECT_OBJECT_ID_USER, SIMCONNECT_PERIOD.SECOND, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT);
+        lbStatus.Content = "Connected";
+      }
+      catch (Exception ex)
+      {
+        Sim = null;
+        lbStatus.Content = "Connection failed: " + ex.Message;
+        return;
+      }
+
+      ScanSaitek();
+      // PanelHandler leaves FIPs out, so it is started only when another panel was found.
+      if (activeSaitekPanels.Any(p => !(p is FlightInformationPanel)))
+      {
+        panelHandler = PanelHandler.Instance;
+        panelHandler.Show();
+      }
+    }
+
+    /// <summary>
+    /// One panel object per device found, each with the stored configuration for its device path
+    /// (created and stored when new).
+    /// </summary>
+    private void ScanSaitek()
+    {
+      activeSaitekPanels.Clear();
+      foreach (HidDevice device in HidDevices.Enumerate(0x06A3, 0x0D06))
+      {
+        activeSaitekPanels.Add(new MultiPanel(device));
+      }
+      foreach (HidDevice device in HidDevices.Enumerate(0x06A3, 0xA2AE))
+      {
+        activeSaitekPanels.Add(new FlightInformationPanel(device));
+      }
+      foreach (SaitekPanel panel in activeSaitekPanels)
+      {
+        panel.myConfig = profile.GetSaitekConfiguration(panel.device.DevicePath);
+        if (panel.myConfig == null)
+        {
+          panel.myConfig = new SaitekConfiguration();
+          panel.myConfig.id = panel.device.DevicePath;
+          profile.saitekConfigurations.Add(panel.myConfig);
+        }
+      }
+    }
+
+    private void ButtonDisconnect_Click(object sender, RoutedEventArgs e)
+    {
+      if (panelHandler != null)
+      {
+        panelHandler._stop.Enqueue(true);
+        panelHandler = null;
+      }
+      if (desktopFipHandler != null)
+      {
+        desktopFipHandler._stop.Enqueue(true);
+        desktopFipHandler = null;
+      }
+      if (Sim != null)
+      {
+        Sim.Dispose();
+        Sim = null;
+      }
+      ClearConfig();
+      profile.Save();
+      lbStatus.Content = "Disconnected";
+    }
+
+    private void simconnect_OnRecvException(SimConnect sender, SIMCONNECT_RECV_EXCEPTION data)
+    {
+      profile.logIt("Exception received: " + data.dwException.ToString() + " from send id " + data.dwSendID.ToString());
+    }
+
+    private void simconnect_OnRecvEvent(SimConnect sender, SIMCONNECT_RECV_EVENT recEvent)
+    {
+      switch ((EVENTS)recEvent.uEventID)
+      {
+        case EVENTS.PAUSE:
+          simpaused = recEvent.dwData == 1;
+          break;
+        case EVENTS.SIM:
+        case EVENTS.SIMSTART:
+        case EVENTS.SIMSTOP:
+          bool wasRunning = SimulationRunning;
+          SimulationRunning = (EVENTS)recEvent.uEventID == EVENTS.SIMSTART || ((EVENTS)recEvent.uEventID == EVENTS.SIM && recEvent.dwData == 1);
+          // A start without a configuration asks for the air file again; its reply requests the
+          // aircraft data.
+          if (SimulationRunning && !wasRunning && currentConfig == null)
+          {
+            Sim.RequestSystemState(DATA_REQUESTS.SYSTEM_STATE, "AircraftLoaded");
+          }
+          break;
+        case EVENTS.GPS_FLIGHTPLAN_BUTTON:
+        case EVENTS.DISPLAY_FLIGHTPLAN:
+          // The old file is removed first so the reload waits for the one saved now.
+          File.Delete(profile.tempFlightFile);
+          Sim.FlightSave(profile.tempFlightFile, "", "", 0);
+          reloadPlan = true;
+          reloadCount = 0;
+          Sim.RequestDataOnSimObject(DATA_REQUESTS.RELOAD_FLIGHTPLAN_LOOP, DEFINITIONS.USER_DATA, SimConnect.SIMCONNECT_OBJECT_ID_USER, SIMCONNECT_PERIOD.ONCE, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT);
+          break;
+      }
+    }
+
+    private void simconnect_OnRecvEventFilename(SimConnect sender, SIMCONNECT_RECV_EVENT_FILENAME recEvent)
+    {
+      switch ((EVENTS)recEvent.uEventID)
+      {
+        case EVENTS.FLIGHTLOAD:
+          // A flight file names no aircraft, so the air file is asked for.
+          Sim.RequestSystemState(DATA_REQUESTS.SYSTEM_STATE, "AircraftLoaded");
+          break;
+        case EVENTS.AIRCRAFTLOAD:
+          airFile = recEvent.szFileName;
+          Sim.RequestDataOnSimObject(DATA_REQUESTS.REQUEST_AC_DATA, DEFINITIONS.AC_DATA, SimConnect.SIMCONNECT_OBJECT_ID_USER, SIMCONNECT_PERIOD.ONCE, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT);
+          break;
+        case EVENTS.FLIGHTPLANLOAD:
+          if (File.Exists(recEvent.szFileName))
+          {
+            currentPlan = new FlightPlan(recEvent.szFileName);
+          }
+          break;
+      }
+    }
+
+    /// <summary>
+    /// FSX saves flights as .flt text, Prepar3D as .fxml XML; the reload picks its parser by this
+    /// extension.
+    /// </summary>
+    private void ActivateSim(SIMULATOR simulator)
+    {
+      activeSimulator = simulator;
+      if (simulator == SIMULATOR.FSX || simulator == SIMULATOR.FSX_SE)
+      {
+        profile.tempFlightFile = Path.Combine(profile.configPath, "TempFlight.flt");
+      }
+      else
+      {
+        profile.tempFlightFile = Path.Combine(profile.configPath, "TempFlight.fxml");
+      }
+    }
+
+    private void ClearConfig()
+    {
+      ProcessingActive = false;
+      currentConfig = null;
+    }
+
+    private void ClearLocalVariables()
+    {
+      LocalVariables.Clear();
+    }
+
+    private void InitUserScripts()
+    {
+      profile.LoadUserScripts();
+    }
+
+    private void InitActiveJoysticks()
+    {
+      activeJoysticks.Clear();
+      DirectInput directInput = new DirectInput();
+      foreach (DeviceInstance device in directInput.GetDevices(DeviceClass.GameControl, DeviceEnumerationFlags.AttachedOnly))
+      {
+        TemplateDevice joystick = new TemplateDevice(activeJoysticks.Count, device.InstanceName, device.InstanceGuid);
+        if (!activeJoysticks.Contains(joystick))
+        {
+          activeJoysticks.Add(joystick);
+        }
+      }
+    }
+
+    #endregion
+
+    #region Buttons
+
+    private void ButtonCollectLvars_Click(object sender, RoutedEventArgs e)
+    {
+      if (Sim == null) return;
+      lVarDefComm = new LvarDefCommObj();
+      lvarDefCounter = 0;
+      Array.Clear(lvarDefJson.json, 0, CLIENT_AREA_SIZE);
+      Encoding.ASCII.GetBytes("GetVars").CopyTo(lvarDefJson.json, 0);
+      Sim.SetClientData(CLIENT_DATA_AREAS.JSON_LVAR_DEF_CLIENT_AREA, DEFINITIONS.JSON_STRING, SIMCONNECT_CLIENT_DATA_SET_FLAG.DEFAULT, lvarDefJson);
+      Sim.RequestClientData(CLIENT_DATA_AREAS.JSON_LVAR_DEF_CLIENT_AREA, DATA_REQUESTS.GET_LVAR_DEFS, DEFINITIONS.JSON_STRING, SIMCONNECT_CLIENT_DATA_PERIOD.ON_SET, SIMCONNECT_CLIENT_DATA_REQUEST_FLAG.DEFAULT);
+      lvarDefMsg = new TimedMessageBox("Collecting LVARs...", 30);
+      lvarDefMsg.Owner = this;
+      lvarDefMsg.Show();
+    }
+
+    private void ButtonEventObserver_Click(object sender, RoutedEventArgs e)
+    {
+      if (Sim == null || eventObserver != null) return;
+      eventObserver = new EventObserver();
+      eventObserver.Owner = this;
+      eventObserver.Closed += EventObserver_Closed;
+      eventObserver.Show();
+      Array.Clear(lvarDefJson.json, 0, CLIENT_AREA_SIZE);
+      Encoding.ASCII.GetBytes("StartCollectEvents").CopyTo(lvarDefJson.json, 0);
+      Sim.SetClientData(CLIENT_DATA_AREAS.JSON_LVAR_DEF_CLIENT_AREA, DEFINITIONS.JSON_STRING, SIMCONNECT_CLIENT_DATA_SET_FLAG.DEFAULT, lvarDefJson);
+      Sim.RequestClientData(CLIENT_DATA_AREAS.JSON_LVAR_DEF_CLIENT_AREA, DATA_REQUESTS.GET_EVENTS, DEFINITIONS.JSON_STRING, SIMCONNECT_CLIENT_DATA_PERIOD.ON_SET, SIMCONNECT_CLIENT_DATA_REQUEST_FLAG.DEFAULT);
+    }
+
+    private void EventObserver_Closed(object sender, EventArgs e)
+    {
+      Sim?.RequestClientData(CLIENT_DATA_AREAS.JSON_LVAR_DEF_CLIENT_AREA, DATA_REQUESTS.GET_EVENTS, DEFINITIONS.JSON_STRING, SIMCONNECT_CLIENT_DATA_PERIOD.NEVER, SIMCONNECT_CLIENT_DATA_REQUEST_FLAG.DEFAULT);
+      eventObserver = null;
+    }
+
+    private void ButtonDesktopGauges_Click(object sender, RoutedEventArgs e)
+    {
+      desktopFipHandler = new DesktopFIPHandler(offlineMode: Sim == null);
+      desktopFipHandler.Show();
+    }
+
+    private void ButtonToggleGauges_Click(object sender, RoutedEventArgs e)
+    {
+      desktopFipHandler?._windowStateRequest.Enqueue(WINDOW_STATE_ACTION.TOGGLE_FIPS);
+    }
+
+    private void ButtonApplyRefreshRate_Click(object sender, RoutedEventArgs e)
+    {
+      if (int.TryParse(tbRefreshRate.Text, out int rate) && rate > 0)
+      {
+        profile.SimConnectRefreshRateHz = rate;
+        panelHandler?._refreshRateRequest.Enqueue(rate);
+        desktopFipHandler?._refreshRateRequest.Enqueue(rate);
+      }
+    }
+
     #endregion
 
   }

@@ -587,13 +587,12 @@ namespace TormeLia.SaitekPanels
         }
 
         /// <summary>
-        /// Data definition IDs are handed out from ASSIGNED_VARIABLE_BASE upward, one per Bind
-        /// call, and recorded in definitionCache. The enum reserves IDs up to
+        /// Data definition IDs are handed out from ASSIGNED_VARIABLE_BASE upward, one per variable
+        /// name, and recorded in definitionCache. The enum reserves IDs up to
         /// ASSIGNED_VARIABLE_END.
         /// </summary>
         private void BindDefinition(SaitekFlightSimVariable simVar)
         {
-            simVar.SimulatorVariableName = "";
             if (definitionCache.TryGetValue(simVar.SimulatorVariableName, out DEFINITIONS def))
             {
                 simVar.attachedDefinition = def;

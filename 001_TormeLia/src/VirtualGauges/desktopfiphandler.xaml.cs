@@ -571,8 +571,8 @@ namespace TormeLia.VirtualGauges
     }
 
     /// <summary>
-    /// A limit of 0 means no clamping. Values are rounded by Convert; for example -1 becomes
-    /// 4294967295 - 1 = 4294967294, one less than the two's complement pattern of -1.
+    /// A limit of 0 means no clamping. Values are rounded by Convert (down to -0.5 they round to
+    /// 0); for example -1 becomes 4294967296 - 1 = 4294967295, the two's complement pattern of -1.
     /// </summary>
     private uint EncodeDouble(double val, int limit)
     {
@@ -583,14 +583,14 @@ namespace TormeLia.VirtualGauges
         if (val < (double) -limit)
           val = (double) -limit;
       }
-      if (val >= 0.0)
+      if (val >= -0.5)
         return Convert.ToUInt32(val);
-      return Convert.ToUInt32(4294967295L + (long) Convert.ToInt32(val));
+      return Convert.ToUInt32(uint.MaxValue + 1L + (long) Convert.ToInt32(val));
     }
 
     /// <summary>
-    /// Clamps to ±16384 before encoding; for example -16384 becomes 4294967295 - 16384 =
-    /// 4294950911.
+    /// Clamps to ±16384 before encoding; for example -16384 becomes 4294967296 - 16384 =
+    /// 4294950912.
     /// </summary>
     private uint EncodeInt(int val)
     {
@@ -600,7 +600,7 @@ namespace TormeLia.VirtualGauges
         val = -16384;
       if (val >= 0)
         return Convert.ToUInt32(val);
-      return Convert.ToUInt32((long) uint.MaxValue + (long) Convert.ToInt32(val));
+      return Convert.ToUInt32((long) uint.MaxValue + 1L + (long) Convert.ToInt32(val));
     }
 
     private void BRemoveFip_Click(object sender, RoutedEventArgs e)

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace TormeLia
+{
+  public partial class App : Application
+  {
+  }
+}

@@ -93,15 +93,17 @@ namespace Imp.PortMidiDotNet.Tests
     public void RaisesEachKindOnItsEvent()
     {
       OpenBoth();
+      // The sys-ex goes first: the input's poll thread still finishes it after raising its event,
+      // so it must not be the last thing received before the input is closed.
+      _output.SendSysEx(new byte[] { 0xF0, 0x7D, 0x01, 0xF7 });
       _output.SendNoteOn(16, 60, 100);
       _output.SendSongSelect(4);
       _output.SendRealTimeStop();
-      _output.SendSysEx(new byte[] { 0xF0, 0x7D, 0x01, 0xF7 });
 
+      Assert.Equal("sysex SysExData:240 125 1 247", Next());
       Assert.Equal("channel NoteOn, 15, 60, 100", Next());
       Assert.Equal("system SongSelect, 3, 4, 0", Next());
       Assert.Equal("realtime SysExRTStop, 12, 0, 0", Next());
-      Assert.Equal("sysex SysExData:240 125 1 247", Next());
     }
 
     [Fact]

@@ -11,13 +11,14 @@ namespace TormeLia
   }
 
   /// <summary>
-  /// Holds the images loaded for gauge definitions, keyed by the definition object that names
-  /// them, per requester so each can drop its own.
+  /// Holds the images loaded for gauge definitions, per requester so each can drop its own. They
+  /// are kept by file path, not by their owner (the definition object that names them): macro
+  /// expansion replaces a gauge's definition objects after its images were registered.
   /// </summary>
   public class ImageManager
   {
     private static ImageManager instance;
-    private Dictionary<IMAGE_REQUESTER, Dictionary<object, BitmapImage>> images = new Dictionary<IMAGE_REQUESTER, Dictionary<object, BitmapImage>>();
+    private Dictionary<IMAGE_REQUESTER, Dictionary<string, BitmapImage>> images = new Dictionary<IMAGE_REQUESTER, Dictionary<string, BitmapImage>>();
 
     public static ImageManager Instance
     {
@@ -39,15 +40,15 @@ namespace TormeLia
       image.EndInit();
       image.Freeze();
       if (!this.images.ContainsKey(requester))
-        this.images.Add(requester, new Dictionary<object, BitmapImage>());
-      this.images[requester][owner] = image;
+        this.images.Add(requester, new Dictionary<string, BitmapImage>());
+      this.images[requester][path] = image;
     }
 
-    public BitmapImage GetImage(IMAGE_REQUESTER requester, object owner)
+    public BitmapImage GetImage(IMAGE_REQUESTER requester, string path)
     {
-      Dictionary<object, BitmapImage> owned;
+      Dictionary<string, BitmapImage> owned;
       BitmapImage image;
-      if (owner != null && this.images.TryGetValue(requester, out owned) && owned.TryGetValue(owner, out image))
+      if (path != null && this.images.TryGetValue(requester, out owned) && owned.TryGetValue(path, out image))
         return image;
       return (BitmapImage) null;
     }

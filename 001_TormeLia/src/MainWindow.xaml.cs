@@ -488,8 +488,8 @@ namespace TormeLia
     }
 
     /// <summary>
-    /// A limit of 0 turns off clamping. Positive values round to nearest, with halves going to even
-    /// (2.5 becomes 2). A negative value becomes uint.MaxValue + 1 plus the rounded value, its
+    /// A limit of 0 turns off clamping. Values down to -0.5 round to nearest, with halves going to
+    /// even (2.5 becomes 2). A lower value becomes uint.MaxValue + 1 plus the rounded value, its
     /// 32-bit pattern: -1 gives 4294967295, and 20000 clamps to 16383.
     /// </summary>
     private uint EncodeDouble(double val, int limit)
@@ -499,7 +499,7 @@ namespace TormeLia
         if (val > limit) val = limit;
         if (val < -limit) val = -limit;
       }
-      if (val >= 0)
+      if (val >= -0.5)
       {
         return Convert.ToUInt32(val);
       }
@@ -913,7 +913,9 @@ namespace TormeLia
       switch ((EVENTS)recEvent.uEventID)
       {
         case EVENTS.FLIGHTLOAD:
-          // A flight file names no aircraft, so the air file is asked for.
+          // A flight file names no aircraft, so the air file is asked for; without a configuration
+          // its reply asks for the aircraft again.
+          ClearConfig();
           Sim.RequestSystemState(DATA_REQUESTS.SYSTEM_STATE, "AircraftLoaded");
           break;
         case EVENTS.AIRCRAFTLOAD:
@@ -1015,7 +1017,11 @@ namespace TormeLia
 
     private void ButtonDesktopGauges_Click(object sender, RoutedEventArgs e)
     {
+      if (desktopFipHandler != null) return;
+      // Offline there is no aircraft to wait for: the gauges follow ProcessingActive, so it is on.
+      if (Sim == null) ProcessingActive = true;
       desktopFipHandler = new DesktopFIPHandler(offlineMode: Sim == null);
+      desktopFipHandler.Closed += (s, a) => desktopFipHandler = null;
       desktopFipHandler.Show();
     }
 

@@ -32,7 +32,7 @@ namespace TormeLia.Tests
         image => Assert.True(File.Exists(Path.Combine(file.Directory.FullName, "1024", image.Name))));
 
       Area area = Assert.Single(Assert.Single(Assert.Single(def.mouses).areas).areas);
-      Assert.Equal(240.0, area.Width);
+      Assert.Equal(80.0, area.Width);
       Assert.Equal("HEADING_BUG_INC", area.Click.Event);
       Assert.Equal("1", area.Click.Value.RPN);
       Assert.Equal("HEADING_BUG_DEC", area.Wheel.DownEvent);

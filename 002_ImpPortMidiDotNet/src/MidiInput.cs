@@ -229,9 +229,9 @@ namespace Imp.PortMidiDotNet
         return;
       }
 
-      // The incoming event's low byte might not be a status byte. If it is a data byte, then we're still receiving
-      // a sys-ex message.
-      var isSysExData = _isSysExInProgress && (eventData.Message & 0xFF) < 0x80;
+      // The incoming event's low byte might not be a status byte. If it is a data byte, or the 0xF7 that ends a
+      // sys-ex alone in its last event, then we're still receiving a sys-ex message.
+      var isSysExData = _isSysExInProgress && ((eventData.Message & 0xFF) < 0x80 || (eventData.Message & 0xFF) == 0xF7);
       if (isSysExData)
       {
         processSysExMessage(eventData.Message);

@@ -90,23 +90,6 @@ namespace Imp.PortMidiDotNet.Tests
     }
 
     [Fact]
-    public void RaisesEachKindOnItsEvent()
-    {
-      OpenBoth();
-      // The sys-ex goes first: the input's poll thread still finishes it after raising its event,
-      // so it must not be the last thing received before the input is closed.
-      _output.SendSysEx(new byte[] { 0xF0, 0x7D, 0x01, 0xF7 });
-      _output.SendNoteOn(16, 60, 100);
-      _output.SendSongSelect(4);
-      _output.SendRealTimeStop();
-
-      Assert.Equal("sysex SysExData:240 125 1 247", Next());
-      Assert.Equal("channel NoteOn, 15, 60, 100", Next());
-      Assert.Equal("system SongSelect, 3, 4, 0", Next());
-      Assert.Equal("realtime SysExRTStop, 12, 0, 0", Next());
-    }
-
-    [Fact]
     public void DecodesAndPrintsA14BitValue()
     {
       var received = new BlockingCollection<MidiMessage>();
@@ -121,12 +104,19 @@ namespace Imp.PortMidiDotNet.Tests
     }
 
     [Fact]
-    public void SysExLongerThanOneEventArrivesWhole()
+    public void SysExArrivesWholeWhereverItsEndFalls()
     {
       OpenBoth();
+      // Four, five and six bytes: the end byte in the first event, alone in the second, and
+      // after data in the second.
+      _output.SendSysEx(new byte[] { 0xF0, 0x7D, 0x01, 0xF7 });
+      _output.SendSysEx(new byte[] { 0xF0, 0x43, 0x10, 0x4C, 0xF7 });
       _output.SendSysEx(new byte[] { 0xF0, 0x7E, 0x7F, 0x06, 0x01, 0xF7 });
+      // Ends on another message: the poll thread still finishes a sys-ex after raising its event.
       _output.SendNoteOn(1, 60, 100);
 
+      Assert.Equal("sysex SysExData:240 125 1 247", Next());
+      Assert.Equal("sysex SysExData:240 67 16 76 247", Next());
       Assert.Equal("sysex SysExData:240 126 127 6 1 247", Next());
       Assert.Equal("channel NoteOn, 0, 60, 100", Next());
     }

@@ -1,9 +1,11 @@
 // Stand-in for the simulator's managed SimConnect client (LockheedMartin.Prepar3D.SimConnect.dll).
 // It is not a simulator: calls are recorded in Calls, the constructor queues an open message, and
 // system-state, data and client-data requests queue a reply (an empty string, or a default instance of
-// the struct registered for the definition). ReceiveMessage raises what is queued.
+// the struct registered for the definition). As the real client does, each queued message is
+// announced to the window given with UserEventWin32; ReceiveMessage raises what is queued.
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using System.Threading;
 
 namespace LockheedMartin.Prepar3D.SimConnect
@@ -43,12 +45,25 @@ namespace LockheedMartin.Prepar3D.SimConnect
 
     private readonly Queue<Action> pending = new Queue<Action>();
     private readonly Dictionary<(Type, Enum), Type> structs = new Dictionary<(Type, Enum), Type>();
+    private readonly IntPtr window;
+    private readonly uint userEvent;
+
+    [DllImport("user32.dll")]
+    private static extern bool PostMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
 
     public SimConnect(string szName, IntPtr hWnd, uint UserEventWin32, WaitHandle hEventHandle, uint ConfigIndex)
     {
       Record("SimConnect", szName);
+      window = hWnd;
+      userEvent = UserEventWin32;
       SIMCONNECT_RECV_OPEN open = new SIMCONNECT_RECV_OPEN { szApplicationName = "SimConnect stand-in" };
-      pending.Enqueue(() => OnRecvOpen?.Invoke(this, open));
+      Queue(() => OnRecvOpen?.Invoke(this, open));
+    }
+
+    private void Queue(Action message)
+    {
+      pending.Enqueue(message);
+      if (window != IntPtr.Zero) PostMessage(window, userEvent, IntPtr.Zero, IntPtr.Zero);
     }
 
     private void Record(string name, params object[] args)
@@ -99,7 +114,7 @@ namespace LockheedMartin.Prepar3D.SimConnect
     {
       Record("RequestSystemState", RequestID, szState);
       SIMCONNECT_RECV_SYSTEM_STATE reply = new SIMCONNECT_RECV_SYSTEM_STATE { dwRequestID = Convert.ToUInt32(RequestID), szString = "" };
-      pending.Enqueue(() => OnRecvSystemState?.Invoke(this, reply));
+      Queue(() => OnRecvSystemState?.Invoke(this, reply));
     }
 
     public void RequestDataOnSimObject(Enum RequestID, Enum DefineID, uint ObjectID, SIMCONNECT_PERIOD Period, SIMCONNECT_DATA_REQUEST_FLAG Flags, uint origin, uint interval, uint limit)
@@ -107,7 +122,7 @@ namespace LockheedMartin.Prepar3D.SimConnect
       Record("RequestDataOnSimObject", RequestID, DefineID, ObjectID, Period, Flags, origin, interval, limit);
       if (Period == SIMCONNECT_PERIOD.NEVER) return;
       SIMCONNECT_RECV_SIMOBJECT_DATA reply = new SIMCONNECT_RECV_SIMOBJECT_DATA { dwRequestID = Convert.ToUInt32(RequestID), dwData = Reply<SIMCONNECT_RECV_SIMOBJECT_DATA>(DefineID) };
-      pending.Enqueue(() => OnRecvSimobjectData?.Invoke(this, reply));
+      Queue(() => OnRecvSimobjectData?.Invoke(this, reply));
     }
 
     public void MapClientDataNameToID(string szClientDataName, Enum ClientDataID) => Record("MapClientDataNameToID", szClientDataName, ClientDataID);
@@ -123,7 +138,7 @@ namespace LockheedMartin.Prepar3D.SimConnect
       Record("RequestClientData", ClientDataID, RequestID, DefineID, Period, Flags, origin, interval, limit);
       if (Period == SIMCONNECT_CLIENT_DATA_PERIOD.NEVER) return;
       SIMCONNECT_RECV_CLIENT_DATA reply = new SIMCONNECT_RECV_CLIENT_DATA { dwRequestID = Convert.ToUInt32(RequestID), dwData = Reply<SIMCONNECT_RECV_CLIENT_DATA>(DefineID) };
-      pending.Enqueue(() => OnRecvClientData?.Invoke(this, reply));
+      Queue(() => OnRecvClientData?.Invoke(this, reply));
     }
 
     public void FlightSave(string szFileName, string szTitle, string szDescription, uint Flags) => Record("FlightSave", szFileName, szTitle, szDescription, Flags);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -32,6 +33,7 @@ namespace TormeLia.VirtualGauges
     private Canvas canvas = new Canvas();
     private List<ElementView> views = new List<ElementView>();
     private Func<string, object> lookup = (Func<string, object>) null;
+    private string imageFolder;
 
     public DesktopFIP(DesktopFipDef def, FlightSimGauge gauge)
     {
@@ -41,7 +43,9 @@ namespace TormeLia.VirtualGauges
       this.WindowStyle = WindowStyle.None;
       this.ResizeMode = ResizeMode.CanResizeWithGrip;
       this.Background = Brushes.Black;
-      BitmapImage background = ImageManager.Instance.GetImage(IMAGE_REQUESTER.DESKTOP_FIP, gauge.gaugeDef.background);
+      // The images were registered from the "1024" folder beside the gauge definition file.
+      this.imageFolder = Path.Combine(new FileInfo(gauge.RootFolder.Equals("Relative") ? Path.Combine(gauge.baseFolder, gauge.File) : gauge.File).DirectoryName, "1024");
+      BitmapImage background = this.GetImage(gauge.gaugeDef.background);
       this.refWidth = background != null ? background.PixelWidth : def.xSize;
       this.refHeight = background != null ? background.PixelHeight : def.ySize;
       this.canvas.Width = this.refWidth;
@@ -59,6 +63,11 @@ namespace TormeLia.VirtualGauges
       this.MouseWheel += new MouseWheelEventHandler(this.DesktopFIP_MouseWheel);
     }
 
+    private BitmapImage GetImage(GaugeImage image)
+    {
+      return image != null ? ImageManager.Instance.GetImage(IMAGE_REQUESTER.DESKTOP_FIP, Path.Combine(this.imageFolder, image.Name)) : (BitmapImage) null;
+    }
+
     /// <summary>
     /// The mask stays in place on the outer panel while the image and text move and turn inside
     /// it. Roll turns about the gauge's centre, given in the element's own coordinates.
@@ -69,10 +78,10 @@ namespace TormeLia.VirtualGauges
       view.element = element;
       view.outer = new Grid() { Width = element.Width, Height = element.Height };
       Grid inner = new Grid();
-      BitmapImage image = ImageManager.Instance.GetImage(IMAGE_REQUESTER.DESKTOP_FIP, element);
+      BitmapImage image = this.GetImage(element.Image);
       if (image != null)
         inner.Children.Add(new Image() { Source = image, Stretch = Stretch.Fill });
-      BitmapImage mask = ImageManager.Instance.GetImage(IMAGE_REQUESTER.DESKTOP_FIP, element.MaskImage);
+      BitmapImage mask = this.GetImage(element.MaskImage);
       if (mask != null)
         view.outer.OpacityMask = new ImageBrush(mask);
       if (element.GaugeText != null)

@@ -266,9 +266,8 @@ namespace TormeLia
               {
                 if (jsonResult.events != null && eventObserver != null)
                 {
-                  // The loop stops at Count - 1, so the last entry of each batch is never passed
-                  // to the observer. With 5 entries, indices 0 to 3 are forwarded.
-                  for (int i = 0; i < jsonResult.events.Count - 1; i++)
+                  // Every entry of the batch is passed to the observer.
+                  for (int i = 0; i < jsonResult.events.Count; i++)
                   {
                     eventObserver.AddEventString(jsonResult.events[i]);
                   }
@@ -738,7 +737,7 @@ namespace TormeLia
     private bool reloadPlan = false;
     private int reloadCount = 0;
 
-    private LvarDefCommObj lVarDefComm = new LvarDefCommObj();
+    private LvarDefCommObj lVarDefComm = new LvarDefCommObj { lvars = new List<string>() };
     private caJsonStruct lvarDefJson = new caJsonStruct { json = new byte[CLIENT_AREA_SIZE] };
     private int lvarDefCounter = 0;
     private TimedMessageBox lvarDefMsg;
@@ -985,12 +984,12 @@ namespace TormeLia
     private void ButtonCollectLvars_Click(object sender, RoutedEventArgs e)
     {
       if (Sim == null) return;
-      lVarDefComm = new LvarDefCommObj();
+      lVarDefComm = new LvarDefCommObj { lvars = new List<string>() };
       lvarDefCounter = 0;
       Array.Clear(lvarDefJson.json, 0, CLIENT_AREA_SIZE);
       Encoding.ASCII.GetBytes("GetVars").CopyTo(lvarDefJson.json, 0);
-      Sim.SetClientData(CLIENT_DATA_AREAS.JSON_LVAR_DEF_CLIENT_AREA, DEFINITIONS.JSON_STRING, SIMCONNECT_CLIENT_DATA_SET_FLAG.DEFAULT, lvarDefJson);
       Sim.RequestClientData(CLIENT_DATA_AREAS.JSON_LVAR_DEF_CLIENT_AREA, DATA_REQUESTS.GET_LVAR_DEFS, DEFINITIONS.JSON_STRING, SIMCONNECT_CLIENT_DATA_PERIOD.ON_SET, SIMCONNECT_CLIENT_DATA_REQUEST_FLAG.DEFAULT);
+      Sim.SetClientData(CLIENT_DATA_AREAS.JSON_LVAR_DEF_CLIENT_AREA, DEFINITIONS.JSON_STRING, SIMCONNECT_CLIENT_DATA_SET_FLAG.DEFAULT, lvarDefJson);
       lvarDefMsg = new TimedMessageBox("Collecting LVARs...", 30);
       lvarDefMsg.Owner = this;
       lvarDefMsg.Show();
@@ -1005,8 +1004,8 @@ namespace TormeLia
       eventObserver.Show();
       Array.Clear(lvarDefJson.json, 0, CLIENT_AREA_SIZE);
       Encoding.ASCII.GetBytes("StartCollectEvents").CopyTo(lvarDefJson.json, 0);
-      Sim.SetClientData(CLIENT_DATA_AREAS.JSON_LVAR_DEF_CLIENT_AREA, DEFINITIONS.JSON_STRING, SIMCONNECT_CLIENT_DATA_SET_FLAG.DEFAULT, lvarDefJson);
       Sim.RequestClientData(CLIENT_DATA_AREAS.JSON_LVAR_DEF_CLIENT_AREA, DATA_REQUESTS.GET_EVENTS, DEFINITIONS.JSON_STRING, SIMCONNECT_CLIENT_DATA_PERIOD.ON_SET, SIMCONNECT_CLIENT_DATA_REQUEST_FLAG.DEFAULT);
+      Sim.SetClientData(CLIENT_DATA_AREAS.JSON_LVAR_DEF_CLIENT_AREA, DEFINITIONS.JSON_STRING, SIMCONNECT_CLIENT_DATA_SET_FLAG.DEFAULT, lvarDefJson);
     }
 
     private void EventObserver_Closed(object sender, EventArgs e)
@@ -1032,7 +1031,7 @@ namespace TormeLia
 
     private void ButtonApplyRefreshRate_Click(object sender, RoutedEventArgs e)
     {
-      if (int.TryParse(tbRefreshRate.Text, out int rate) && rate > 0)
+      if (int.TryParse(tbRefreshRate.Text, out int rate) && rate > 0 && rate <= 1000)
       {
         profile.SimConnectRefreshRateHz = rate;
         panelHandler?._refreshRateRequest.Enqueue(rate);

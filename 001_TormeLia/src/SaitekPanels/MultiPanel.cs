@@ -8,27 +8,30 @@ using HidLibrary;
 namespace TormeLia.SaitekPanels
 {
     /// <summary>
-    /// Saitek Multi Panel (USB 06A3:0D06). The report layout below is the one assumed here.
+    /// Saitek Multi Panel (USB 06A3:0D06).
     /// Input report, 3 bytes read as one bit mask (byte 0 = bits 0-7):
-    ///   bits 0-4 mode selector ALT, VS, IAS, HDG, CRS; bits 5-12 buttons AP, HDG, NAV, IAS, ALT,
-    ///   VS, APR, REV; bit 13 auto-throttle armed; bits 14-15 flaps up, down; bits 16-17 trim
-    ///   down, up; bits 18-19 knob right, left. A bit going from 0 to 1 is one press or detent.
-    /// Feature report, 12 bytes: report id 0, five digits of the top row, five of the bottom row
-    /// (digit value 0-9, BLANK, MINUS), then the button lights AP, HDG, NAV, IAS, ALT, VS, APR, REV
-    /// as bits 0-7.
+    ///   byte 0: bits 0-4 mode selector ALT, VS, IAS, HDG, CRS; bit 5 knob right (clockwise);
+    ///   bit 6 knob left; bit 7 AP button.
+    ///   byte 1: bits 0-6 buttons HDG, NAV, IAS, ALT, VS, APR, REV; bit 7 auto-throttle in ARM.
+    ///   byte 2: bit 0 flaps up, bit 1 flaps down, bit 2 pitch trim down, bit 3 pitch trim up.
+    ///   A bit going from 0 to 1 is one press or detent.
+    /// Feature report, 13 bytes: report id 0, five digits of the top row, five of the bottom row
+    /// (digit value 0-9, 0x0E minus, 0xFF blank), the button lights AP, HDG, NAV, IAS, ALT, VS,
+    /// APR, REV as bits 0-7, then a zero byte.
     /// </summary>
     public class MultiPanel : SaitekPanel
     {
-        private const byte BLANK = 0x0F;
-        private const byte MINUS = 0xDE;
-        private const int AT_ARMED_BIT = 13;
-        private const int KNOB_RIGHT_BIT = 18;
-        private const int KNOB_LEFT_BIT = 19;
+        private const byte BLANK = 0xFF;
+        private const byte MINUS = 0x0E;
+        private const int AT_ARMED_BIT = 15;
+        private const int KNOB_RIGHT_BIT = 5;
+        private const int KNOB_LEFT_BIT = 6;
 
-        private static readonly SAITEK_EVENTS[] bitEvents =
+        // Indexed by bit; the knob bits follow the selected mode below.
+        private static readonly SAITEK_EVENTS?[] bitEvents =
         {
             SAITEK_EVENTS.MP_MODE_ALT, SAITEK_EVENTS.MP_MODE_VS, SAITEK_EVENTS.MP_MODE_IAS, SAITEK_EVENTS.MP_MODE_HDG, SAITEK_EVENTS.MP_MODE_CRS,
-            SAITEK_EVENTS.MP_AP_BUTTON, SAITEK_EVENTS.MP_HDG_BUTTON, SAITEK_EVENTS.MP_NAV_BUTTON, SAITEK_EVENTS.MP_IAS_BUTTON,
+            null, null, SAITEK_EVENTS.MP_AP_BUTTON, SAITEK_EVENTS.MP_HDG_BUTTON, SAITEK_EVENTS.MP_NAV_BUTTON, SAITEK_EVENTS.MP_IAS_BUTTON,
             SAITEK_EVENTS.MP_ALT_BUTTON, SAITEK_EVENTS.MP_VS_BUTTON, SAITEK_EVENTS.MP_APR_BUTTON, SAITEK_EVENTS.MP_REV_BUTTON,
             SAITEK_EVENTS.MP_AT_ARM,
             SAITEK_EVENTS.MP_FLAPS_UP, SAITEK_EVENTS.MP_FLAPS_DOWN,
@@ -137,7 +140,7 @@ namespace TormeLia.SaitekPanels
 
             for (var bit = 0; bit < bitEvents.Length; bit++)
             {
-                if ((pressed & 1 << bit) != 0) SendInput(bitEvents[bit], 1);
+                if ((pressed & 1 << bit) != 0 && bitEvents[bit].HasValue) SendInput(bitEvents[bit].Value, 1);
             }
             if ((released & 1 << AT_ARMED_BIT) != 0) SendInput(SAITEK_EVENTS.MP_AT_OFF, 1);
             if ((pressed & 1 << KNOB_RIGHT_BIT) != 0) SendInput(knobRightEvents[mode], 1);
@@ -151,7 +154,7 @@ namespace TormeLia.SaitekPanels
         private void WriteDisplay(bool always)
         {
             var store = SimulatorDataStore.Instance;
-            var buffer = new byte[12];
+            var buffer = new byte[13];
             double[] topValues = { store.altsel, store.altsel, store.iassel, store.hdgsel, store.crssel };
             WriteRow(buffer, 1, topValues[mode]);
             WriteRow(buffer, 6, mode <= 1 ? store.vssel : (double?)null);

@@ -470,8 +470,8 @@ namespace TormeLia.SaitekPanels
                 {
                     // Only one ONCE request for USER_DATA is kept in flight. sclock is set here
                     // and cleared when the USER_DATA_LOOP reply arrives. If no reply comes, the
-                    // lock is dropped on the fourth following tick so polling resumes. scblock is
-                    // not reset when a reply arrives, so its count carries over to the next wait.
+                    // lock is dropped on the fourth following tick so polling resumes. A reply
+                    // resets scblock, so each wait is counted from zero.
                     if (!sclock && simconnect != null)
                     {
                         simconnect.RequestDataOnSimObject(
@@ -892,10 +892,10 @@ namespace TormeLia.SaitekPanels
                                 ScriptHandler.Instance.ExecuteRemoteScriptCode(vari.lVar);
                             }
                         }
+                        foreach (var c in profile.saitekConfigurations) c.localMidiMode = false;
                         if (currentConfig != null && currentConfig.overrideSaitekPanelInMidiMode != null)
                         {
-                            // Listed panels are switched to MIDI mode. Nothing here sets
-                            // localMidiMode back when another aircraft loads.
+                            // Listed panels are switched to MIDI mode for this aircraft.
                             foreach (var id in currentConfig.overrideSaitekPanelInMidiMode)
                             {
                                 var d=profile.GetSaitekConfiguration(id);
@@ -906,6 +906,7 @@ namespace TormeLia.SaitekPanels
                     case DATA_REQUESTS.USER_DATA_LOOP:
                         // Clearing sclock lets DataTimer_Tick send the next poll.
                         sclock = false;
+                        scblock = 0;
                         currentAircraftData = (userDataStruct)data.dwData[0];
                         // Switch values arrive as INT64, and any value above zero counts as on.
                         dataStore.electricalMaster = currentAircraftData.electricalMaster > 0;
@@ -993,10 +994,10 @@ namespace TormeLia.SaitekPanels
                         dataStore.engine3Deice = currentAircraftData.engineDeice_3 > 0;
                         dataStore.engine4Deice = currentAircraftData.engineDeice_4 > 0;
 
-                        dataStore.cowlFlap1Open = currentAircraftData.cowlFlapOpen_1 == 0;
-                        dataStore.cowlFlap2Open = currentAircraftData.cowlFlapOpen_2 == 0;
-                        dataStore.cowlFlap3Open = currentAircraftData.cowlFlapOpen_3 == 0;
-                        dataStore.cowlFlap4Open = currentAircraftData.cowlFlapOpen_4 == 0;
+                        dataStore.cowlFlap1Open = currentAircraftData.cowlFlapOpen_1 > 0;
+                        dataStore.cowlFlap2Open = currentAircraftData.cowlFlapOpen_2 > 0;
+                        dataStore.cowlFlap3Open = currentAircraftData.cowlFlapOpen_3 > 0;
+                        dataStore.cowlFlap4Open = currentAircraftData.cowlFlapOpen_4 > 0;
 
                         dataStore.pitotHeat = currentAircraftData.pitotHeat > 0;
                         dataStore.panelLights = currentAircraftData.panelLights > 0;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Xml.Serialization;
 
 namespace TormeLia.SaitekPanels
 {
@@ -9,6 +10,7 @@ namespace TormeLia.SaitekPanels
     public class SaitekConfiguration
     {
         public string id;
+        [XmlIgnore]
         public bool localMidiMode = false;
         public List<SaitekEvent> saitekEvents = new List<SaitekEvent>();
     }

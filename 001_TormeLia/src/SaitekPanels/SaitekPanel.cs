@@ -40,12 +40,12 @@ namespace TormeLia.SaitekPanels
         protected abstract void ReportReceived(byte[] data);
 
         /// <summary>
-        /// In MIDI mode the input becomes controller change number sevent on channel 0.
+        /// In MIDI mode the input becomes controller change number sevent on channel 1.
         /// </summary>
         protected void SendInput(SAITEK_EVENTS sevent, int value)
         {
             if (myConfig != null && myConfig.localMidiMode)
-                ScriptHandler.Instance.SendMidi(MidiMessage.FromControllerChange(0, (int)sevent, value));
+                ScriptHandler.Instance.SendMidi(MidiMessage.FromControllerChange(1, (int)sevent, value));
             else
                 PanelHandler.Instance._SaitekEventQueue.Enqueue(new SaitekEvent(sevent, value));
         }

@@ -164,7 +164,8 @@ namespace TormeLia.VirtualGauges
           if (!this.simpaused)
           {
             // sclock keeps a new round of ONCE requests from being sent until the previous round
-            // has answered; the receive handler clears it on the last expected reply.
+            // has answered; the receive handler clears it, and resets scblock, on the last expected
+            // reply.
             if (!this.sclock)
             {
               this.Sim.RequestDataOnSimObject(DesktopFIPHandler.DATA_REQUESTS.USER_DATA_LOOP_MAIN, DesktopFIPHandler.DEFINITIONS.MAIN_DATA, 0U, SIMCONNECT_PERIOD.ONCE, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT);
@@ -272,10 +273,10 @@ namespace TormeLia.VirtualGauges
           // Adapts the display interval to the time an update pass took: never below 100 ms, and
           // changed only when it differs from the current interval by more than 10 ms. A 40 ms
           // pass sets 100 ms; a 180 ms pass at a 100 ms interval sets 180 ms.
-          if (timeSpan.TotalMilliseconds < 100.0 || timeSpan.TotalMilliseconds < this.displayTimer.Interval.Milliseconds && Math.Abs(timeSpan.TotalMilliseconds - this.displayTimer.Interval.Milliseconds) > 10.0)
+          if (timeSpan.TotalMilliseconds < 100.0 || timeSpan.TotalMilliseconds < this.displayTimer.Interval.TotalMilliseconds && Math.Abs(timeSpan.TotalMilliseconds - this.displayTimer.Interval.TotalMilliseconds) > 10.0)
           {
             int num = timeSpan.TotalMilliseconds < 100.0 ? 100 : Convert.ToInt32(timeSpan.TotalMilliseconds);
-            if (num == this.displayTimer.Interval.Milliseconds)
+            if (num == this.displayTimer.Interval.TotalMilliseconds)
               return;
             this.displayTimer.Stop();
             this.displayTimer.Interval = new TimeSpan(0, 0, 0, 0, num);
@@ -283,7 +284,7 @@ namespace TormeLia.VirtualGauges
           }
           else
           {
-            if (timeSpan.TotalMilliseconds <= 100.0 || Math.Abs(timeSpan.TotalMilliseconds - this.displayTimer.Interval.Milliseconds) <= 10.0)
+            if (timeSpan.TotalMilliseconds <= 100.0 || Math.Abs(timeSpan.TotalMilliseconds - this.displayTimer.Interval.TotalMilliseconds) <= 10.0)
               return;
             this.displayTimer.Stop();
             this.displayTimer.Interval = new TimeSpan(0, 0, 0, 0, Convert.ToInt32(timeSpan.TotalMilliseconds));
@@ -975,8 +976,8 @@ namespace TormeLia.VirtualGauges
       try
       {
         // Request ids match DATA_REQUESTS: 1 main, 2 numeric values, 3 strings, 4 aircraft title.
-        // The lock is cleared by whichever reply is last in the round, depending on which tagged
-        // requests were sent.
+        // The lock is cleared, and its counter reset, by whichever reply is last in the round,
+        // depending on which tagged requests were sent.
         switch (data.dwRequestID)
         {
           case 1:
@@ -984,6 +985,7 @@ namespace TormeLia.VirtualGauges
             if (this.varValTag == 0U && this.varStrTag == 0U)
             {
               this.sclock = false;
+              this.scblock = 0;
               break;
             }
             break;
@@ -992,12 +994,14 @@ namespace TormeLia.VirtualGauges
             if (this.varStrTag == 0U)
             {
               this.sclock = false;
+              this.scblock = 0;
               break;
             }
             break;
           case 3:
             this.sus.strs = (varStrDataStruct) data.dwData[0];
             this.sclock = false;
+            this.scblock = 0;
             break;
           case 4:
             this.currentAircraftTitle = (acStruct) data.dwData[0];

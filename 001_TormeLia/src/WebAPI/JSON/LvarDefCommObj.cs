@@ -7,7 +7,7 @@ namespace TormeLia.WebAPI.JSON
   /// </summary>
   public class LvarDefCommObj
   {
-    public List<string> lvars = new List<string>();
-    public List<string> events = new List<string>();
+    public List<string> lvars;
+    public List<string> events;
   }
 }

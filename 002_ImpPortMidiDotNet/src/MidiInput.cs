@@ -59,6 +59,11 @@ namespace Imp.PortMidiDotNet
 
     private Timer _timer;
 
+    /// <summary>
+    /// Held by each poll and by Close, so a poll never overlaps another or a closing stream.
+    /// </summary>
+    private readonly object _pollLock = new object();
+
     public MidiInput(MidiDeviceInfo info)
     {
       if (info == null)
@@ -157,59 +162,70 @@ namespace Imp.PortMidiDotNet
         throw new InvalidOperationException("Device is not open");
       }
 
-      // Dispose of the timer
-      _timer.Dispose();
-      _timer = null;
-
-      // The timer is disposed first so no new poll is queued against a stream that is being
-      // closed.
-      var result = (NativeMethods.PmError)NativeMethods.Pm_Close(_stream);
-
-      if (result == NativeMethods.PmError.NoError)
+      lock (_pollLock)
       {
-        IsOpen = false;
-        _stream = IntPtr.Zero;
-      }
+        // Dispose of the timer
+        _timer?.Dispose();
+        _timer = null;
 
-      if (_sysExStream != null)
-      {
-        _sysExStream.Dispose();
-        _sysExStream = null;
-        _isSysExInProgress = false;
-      }
+        // The timer is disposed first so no new poll is queued against a stream that is being
+        // closed, and the lock waits for a poll that is running.
+        var result = (NativeMethods.PmError)NativeMethods.Pm_Close(_stream);
 
-      // Returns false once closed. True means the native close failed and the device is still
-      // open.
-      return IsOpen;
+        if (result == NativeMethods.PmError.NoError)
+        {
+          IsOpen = false;
+          _stream = IntPtr.Zero;
+        }
+
+        if (_sysExStream != null)
+        {
+          _sysExStream.Dispose();
+          _sysExStream = null;
+          _isSysExInProgress = false;
+        }
+
+        // Returns false once closed. True means the native close failed and the device is still
+        // open.
+        return IsOpen;
+      }
     }
 
     private void pollThread(object state)
     {
-      if (NativeMethods.Pm_Poll(_stream) == NativeMethods.PmError.GotData)
+      lock (_pollLock)
       {
-        // Holds up to ReadBufferLength events per tick. The block is freed on every path out.
-        var events = Marshal.AllocHGlobal(PmEventSize * ReadBufferLength);
-
-        var numEvents = NativeMethods.Pm_Read(_stream, events, ReadBufferLength);
-
-        // A negative count is a PortMidi error code, not an event count.
-        if (numEvents < 0)
+        if (_timer != null && NativeMethods.Pm_Poll(_stream) == NativeMethods.PmError.GotData)
         {
-          // Some sort of error
-          Marshal.FreeHGlobal(events);
-          return;
+          // Holds up to ReadBufferLength events per tick. The block is freed on every path out.
+          var events = Marshal.AllocHGlobal(PmEventSize * ReadBufferLength);
+
+          var numEvents = NativeMethods.Pm_Read(_stream, events, ReadBufferLength);
+
+          // A negative count is a PortMidi error code, not an event count.
+          if (numEvents < 0)
+          {
+            // Some sort of error
+            Marshal.FreeHGlobal(events);
+            return;
+          }
+
+          var message = events;
+
+          try
+          {
+            for (var i = 0; i < numEvents; ++i)
+            {
+              var eventData = Marshal.PtrToStructure<NativeMethods.PmEvent>(message);
+              processMidiEvent(eventData);
+              message += PmEventSize;
+            }
+          }
+          finally
+          {
+            Marshal.FreeHGlobal(events);
+          }
         }
-
-        var message = events;
-
-        for (var i = 0; i < numEvents; ++i)
-        {
-          var eventData = Marshal.PtrToStructure<NativeMethods.PmEvent>(message);
-          processMidiEvent(eventData);
-          message += PmEventSize;
-        }
-
-        Marshal.FreeHGlobal(events);
       }
     }
 

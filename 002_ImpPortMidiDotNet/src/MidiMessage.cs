@@ -72,12 +72,12 @@ namespace Imp.PortMidiDotNet {
 
     /// <summary>
     /// The packed word holds the status byte in bits 0-7, data1 in bits 8-15 and data2 in bits
-    /// 16-23. The channel is the status low nibble as it stands, so it is 0-based and is set even
-    /// for system messages.
+    /// 16-23. The channel is the status low nibble plus one, 1-based as <see cref="ToInt32"/> takes
+    /// it, and is null for system messages.
     /// </summary>
     internal static MidiMessage FromInt32(int message) {
       return new MidiMessage(((int)message).ToMidiMessageType(),
-                             (int)message & 0xF,
+                             ((int)message).ToMidiMessageType().IsChannelMessage() ? ((int)message & 0xF) + 1 : (int?)null,
                              (int)(message >> 8) & 0xFF,
                              (int)(message >> 16) & 0xFF);
     }

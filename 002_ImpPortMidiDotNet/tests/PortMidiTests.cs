@@ -99,8 +99,19 @@ namespace Imp.PortMidiDotNet.Tests
       _output.SendMessage(MidiMessage.FromPitchBendChange(1, 300));
 
       Assert.True(received.TryTake(out var message, 2000));
-      Assert.Equal("PitchBendChange, 0, 44, 2", message.ToString());
+      Assert.Equal("PitchBendChange, 1, 44, 2", message.ToString());
       Assert.Equal(300, message.DataAs14Bit);
+
+      // A received message sent on again arrives unchanged, a channel message and a real-time one.
+      _input.RealTimeMessageReceived += (s, e) => received.Add(e.Message);
+      _output.SendMessage(message);
+      Assert.True(received.TryTake(out var again, 2000));
+      Assert.Equal("PitchBendChange, 1, 44, 2", again.ToString());
+      _output.SendRealTimeClock();
+      Assert.True(received.TryTake(out var clock, 2000));
+      _output.SendMessage(clock);
+      Assert.True(received.TryTake(out var clockAgain, 2000));
+      Assert.Equal(MidiMessageType.Clock, clockAgain.MessageType);
     }
 
     [Fact]
@@ -118,7 +129,7 @@ namespace Imp.PortMidiDotNet.Tests
       Assert.Equal("sysex SysExData:240 125 1 247", Next());
       Assert.Equal("sysex SysExData:240 67 16 76 247", Next());
       Assert.Equal("sysex SysExData:240 126 127 6 1 247", Next());
-      Assert.Equal("channel NoteOn, 0, 60, 100", Next());
+      Assert.Equal("channel NoteOn, 1, 60, 100", Next());
     }
 
     [Fact]

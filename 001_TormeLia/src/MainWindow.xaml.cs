@@ -146,7 +146,7 @@ namespace TormeLia
     /// <summary>
     /// Handles replies from the helper module through the shared JSON client-data area. Commands
     /// are written into the same buffer the replies come back in, so each reply can be the echo of
-    /// this client's own command. Any exception is swallowed.
+    /// this client's own command. Any exception is logged.
     /// </summary>
     private void Simconnect_OnRecvClientData(SimConnect sender, SIMCONNECT_RECV_CLIENT_DATA data)
     {
@@ -254,9 +254,9 @@ namespace TormeLia
             }
             break;
           case DATA_REQUESTS.GET_EVENTS:
-            // Event collection follows the same echo rule. Each reply, whether or not it parses,
-            // is followed by writing "StartCollectEvents" again, so collection continues as long
-            // as replies come in.
+            // Event collection follows the same echo rule. Each reply that parses, with or without
+            // events, is followed by writing "StartCollectEvents" again, so collection continues as
+            // long as replies come in.
             caJsonStruct result2 = (caJsonStruct)((object[])data.dwData)[0];
             var resultString2 = Encoding.ASCII.GetString(result2.json).Trim('\0');
             if (!resultString2.StartsWith("StartCollectEvents"))
@@ -286,9 +286,9 @@ namespace TormeLia
             break;
         }
       }
-      catch
+      catch (Exception ex)
       {
-
+        profile.logIt("Simconnect_OnRecvClientData " + ex.Message);
       }
     }
 
@@ -546,8 +546,9 @@ namespace TormeLia
 
     private void simconnect_OnRecvQuit(SimConnect sender, SIMCONNECT_RECV data)
     {
-      // Sim is cleared before the disconnect handler runs. The window closes only in auto-connect
-      // or auto-start mode.
+      // Sim is disposed and cleared before the disconnect handler runs. The window closes only in
+      // auto-connect or auto-start mode.
+      Sim.Dispose();
       Sim = null;
       ButtonDisconnect_Click(null, null);
       if ((profile.AutoConnect || profile.AutoStart))

@@ -66,6 +66,7 @@ namespace TormeLia.Tests
             Assert.True(((IEquatable<FlightSimVariableGroup>)engine).Equals(other));
             Assert.False(engine.Equals(new FlightSimVariableGroup("Lights")));
             Assert.False(engine.Equals("Engine"));
+            Assert.Contains(other, new HashSet<FlightSimVariableGroup> { engine });
         }
 
         [Fact]
@@ -75,6 +76,8 @@ namespace TormeLia.Tests
             List<TemplateDevice> devices = new List<TemplateDevice> { new TemplateDevice(0, "Stick", stick) };
 
             Assert.Contains(new TemplateDevice(1, "Renamed", stick), devices);
+            Assert.True(devices[0].Equals((object)new TemplateDevice(1, "Renamed", stick)));
+            Assert.Contains(new TemplateDevice(1, "Renamed", stick), new HashSet<TemplateDevice>(devices));
         }
 
         [Fact]

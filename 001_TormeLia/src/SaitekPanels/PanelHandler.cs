@@ -1175,8 +1175,9 @@ namespace TormeLia.SaitekPanels
 
         private void simconnect_OnRecvQuit(SimConnect sender, SIMCONNECT_RECV data)
         {
-            // After the simulator quits, sends and polls are skipped because they check for null.
-            // Nothing reconnects until the form is created again.
+            // After the simulator quits, the connection is released, and sends and polls are skipped
+            // because they check for null. Nothing reconnects until the form is created again.
+            simconnect.Dispose();
             simconnect = null;
         }
 

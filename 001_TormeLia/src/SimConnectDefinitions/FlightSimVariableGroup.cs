@@ -26,7 +26,7 @@ namespace TormeLia.SimConnectDefinitions
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Label.GetHashCode();
         }
 
         int IComparable<FlightSimVariableGroup>.CompareTo(FlightSimVariableGroup other)

@@ -26,4 +26,12 @@ public class TemplateDevice : IEquatable<TemplateDevice> {
     public bool Equals(TemplateDevice other) {
         return other != null && guid.Equals(other.guid);
     }
+
+    public override bool Equals(object obj) {
+        return Equals(obj as TemplateDevice);
+    }
+
+    public override int GetHashCode() {
+        return guid.GetHashCode();
+    }
 }

@@ -6,6 +6,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
+using System.Security;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
@@ -462,8 +464,10 @@ namespace TormeLia.VirtualGauges
       {
         this.profile.StartupLog("Error in DesktopFipHander Load: " + ex.Message);
         this.Close();
+        return;
       }
-      // Runs even after a failed load or Close, so saved gauges are still attempted.
+      // Runs when the load did not fail; with no gauge loaded the saved list is empty and no window
+      // is made.
       this.ActivateFIPs();
     }
 
@@ -684,8 +688,9 @@ namespace TormeLia.VirtualGauges
           {
           }
         }
-        // Macros are expanded by text substitution on the serialized definition, so "@name" is
-        // replaced wherever it appears, attribute values included, before the scripts are parsed.
+        // Macros are expanded by text substitution on the serialized definition, so "@name" (not
+        // the start of a longer name) is replaced by its XML-escaped text wherever it appears,
+        // attribute values included, before the scripts are parsed.
         if (gauge.gaugeDef != null)
         {
           if (gauge.gaugeDef.macros != null && gauge.gaugeDef.macros.Count > 0)
@@ -694,7 +699,7 @@ namespace TormeLia.VirtualGauges
             foreach (Macro macro in gauge.gaugeDef.macros)
             {
               if (str.Contains("@" + macro.Name))
-                str = str.Replace("@" + macro.Name, macro.Text);
+                str = Regex.Replace(str, "@" + Regex.Escape(macro.Name) + @"(?!\w)", m => SecurityElement.Escape(macro.Text));
             }
             gauge.gaugeDef = XmlTools.XmlDeserialize<GaugeDefinition>(str);
           }
@@ -1050,6 +1055,7 @@ namespace TormeLia.VirtualGauges
     private void simconnect_OnRecvQuit(SimConnect sender, SIMCONNECT_RECV data)
     {
       // Clearing Sim stops further requests, since DataTimer_Tick returns early while it is null.
+      this.Sim.Dispose();
       this.Sim = (SimConnectWrapper) null;
       this._stop.Enqueue(true);
     }

@@ -170,7 +170,7 @@ namespace Imp.PortMidiDotNet
 
         // The timer is disposed first so no new poll is queued against a stream that is being
         // closed, and the lock waits for a poll that is running.
-        var result = (NativeMethods.PmError)NativeMethods.Pm_Close(_stream);
+        var result = NativeMethods.Pm_Close(_stream);
 
         if (result == NativeMethods.PmError.NoError)
         {

@@ -76,10 +76,10 @@ namespace Imp.PortMidiDotNet {
     /// it, and is null for system messages.
     /// </summary>
     internal static MidiMessage FromInt32(int message) {
-      return new MidiMessage(((int)message).ToMidiMessageType(),
-                             ((int)message).ToMidiMessageType().IsChannelMessage() ? ((int)message & 0xF) + 1 : (int?)null,
-                             (int)(message >> 8) & 0xFF,
-                             (int)(message >> 16) & 0xFF);
+      return new MidiMessage(message.ToMidiMessageType(),
+                             message.ToMidiMessageType().IsChannelMessage() ? (message & 0xF) + 1 : (int?)null,
+                             (message >> 8) & 0xFF,
+                             (message >> 16) & 0xFF);
     }
 
     /// <summary>

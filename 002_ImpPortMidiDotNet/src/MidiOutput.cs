@@ -98,7 +98,7 @@ namespace Imp.PortMidiDotNet
         return false;
       }
 
-      result = (NativeMethods.PmError)NativeMethods.Pm_Close(_stream);
+      result = NativeMethods.Pm_Close(_stream);
 
       if (result == NativeMethods.PmError.NoError)
       {

@@ -65,7 +65,7 @@ namespace Imp.PortMidiDotNet
       int bufferSize, PmTimeProc timeProc, IntPtr timeInfo, int latency);
 
     [DllImport(PortMidiLibrary, CallingConvention = CallingConvention.Cdecl)]
-    internal static extern int Pm_Close(IntPtr stream);
+    internal static extern PmError Pm_Close(IntPtr stream);
 
     [DllImport(PortMidiLibrary, CallingConvention = CallingConvention.Cdecl)]
     internal static extern PmError Pm_Abort(IntPtr stream);

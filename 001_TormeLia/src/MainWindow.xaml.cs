@@ -25,12 +25,10 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Interop;
 using LockheedMartin.Prepar3D.SimConnect;
-using LockheedMartin.Prepar3D.SimConnect;
 using System.Windows.Markup;
 using System.CodeDom;
 using System.CodeDom.Compiler;
 using System.Speech.Synthesis;
-using System.Collections.Generic;
 
 
 namespace TormeLia
@@ -203,14 +201,14 @@ namespace TormeLia
                   {
                     lvarDefCounter = 0;
 
-                    byte[] o = Encoding.ASCII.GetBytes("GetVars");
+                    byte[] command = Encoding.ASCII.GetBytes("GetVars");
                     // The whole buffer is zeroed before the command is copied in. Otherwise bytes
                     // from a longer earlier reply would trail after "GetVars" and be sent with it.
                     for (int t = 0; t < CLIENT_AREA_SIZE; t++)
                     {
                       lvarDefJson.json[t] = 0;
                     }
-                    o.CopyTo(lvarDefJson.json, 0);
+                    command.CopyTo(lvarDefJson.json, 0);
                     Sim.SetClientData(CLIENT_DATA_AREAS.JSON_LVAR_DEF_CLIENT_AREA, DEFINITIONS.JSON_STRING, SIMCONNECT_CLIENT_DATA_SET_FLAG.DEFAULT, lvarDefJson);
                   }
                   else
@@ -274,12 +272,12 @@ namespace TormeLia
                 }
               }
 
-              byte[] o1 = Encoding.ASCII.GetBytes("StartCollectEvents");
+              byte[] command = Encoding.ASCII.GetBytes("StartCollectEvents");
               for (int t = 0; t < CLIENT_AREA_SIZE; t++)
               {
                 lvarDefJson.json[t] = 0;
               }
-              o1.CopyTo(lvarDefJson.json, 0);
+              command.CopyTo(lvarDefJson.json, 0);
               Sim.SetClientData(CLIENT_DATA_AREAS.JSON_LVAR_DEF_CLIENT_AREA, DEFINITIONS.JSON_STRING, SIMCONNECT_CLIENT_DATA_SET_FLAG.DEFAULT, lvarDefJson);
 
             }
@@ -411,7 +409,7 @@ namespace TormeLia
             }
             // The position counts as set once |lat| + |lon| exceeds 0.1 degree, which rules out the
             // 0/0 start value. Once set, polling stops.
-            if ((Math.Abs(currentAircraftData.latitude) + Math.Abs(currentAircraftData.longitude) > 0.1))
+            if (Math.Abs(currentAircraftData.latitude) + Math.Abs(currentAircraftData.longitude) > 0.1)
             {
               PositionInitialized = true;
               Sim.RequestDataOnSimObject(DATA_REQUESTS.POSINIT_LOOP, DEFINITIONS.USER_DATA, SimConnect.SIMCONNECT_OBJECT_ID_USER, SIMCONNECT_PERIOD.NEVER, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT);
@@ -443,11 +441,11 @@ namespace TormeLia
                 }
                 else
                 {
-                  SavedSimXml newPlan2 = new SavedSimXml(profile.tempFlightFile);
+                  SavedSimXml newPlan = new SavedSimXml(profile.tempFlightFile);
                   if (currentPlan != null)
                   {
                     currentPlan.waypoints.Clear();
-                    currentPlan.waypoints.AddRange(newPlan2.waypoints);
+                    currentPlan.waypoints.AddRange(newPlan.waypoints);
                   }
                 }
               }
@@ -511,17 +509,17 @@ namespace TormeLia
 
       // Checked in the order V4, V3, V2, because Contains would otherwise accept the wrong version
       // name. A Lockheed name matching none of these counts as V1.
-      if (data.szApplicationName.ToLower().Contains("Lockheed".ToLower()))
+      if (data.szApplicationName.ToLower().Contains("lockheed"))
       {
-        if (data.szApplicationName.ToLower().Contains("V4".ToLower()))
+        if (data.szApplicationName.ToLower().Contains("v4"))
         {
           ActivateSim(SIMULATOR.P3D_V4);
         }
-        else if (data.szApplicationName.ToLower().Contains("V3".ToLower()))
+        else if (data.szApplicationName.ToLower().Contains("v3"))
         {
           ActivateSim(SIMULATOR.P3D_V3);
         }
-        else if (data.szApplicationName.ToLower().Contains("V2".ToLower()))
+        else if (data.szApplicationName.ToLower().Contains("v2"))
         {
           ActivateSim(SIMULATOR.P3D_V2);
         }
@@ -551,7 +549,7 @@ namespace TormeLia
       Sim.Dispose();
       Sim = null;
       ButtonDisconnect_Click(null, null);
-      if ((profile.AutoConnect || profile.AutoStart))
+      if (profile.AutoConnect || profile.AutoStart)
       {
         Close();
       }

@@ -271,8 +271,7 @@ namespace TormeLia.SaitekPanels
         {
             try
             {
-                DateTime start = DateTime.Now;
-                var startTicks = start.Ticks;
+                var startTicks = DateTime.Now.Ticks;
                 // Whichever timer dequeues the stop request stops both timers and closes the form.
                 // Close runs PanelHandler_FormClosing, which disposes SimConnect and disconnects
                 // the panels.
@@ -350,8 +349,7 @@ namespace TormeLia.SaitekPanels
                         }
                     }
                 }
-                DateTime end = DateTime.Now;
-                var duration = new TimeSpan(end.Ticks - startTicks);
+                var duration = new TimeSpan(DateTime.Now.Ticks - startTicks);
                 // Keeps the display interval near the time the last pass took, never below 100 ms.
                 // The timer is rebuilt only when the gap exceeds 10 ms. With a 100 ms interval, a
                 // 40 ms pass maps back to 100 and returns early. A 250 ms pass then raises the
@@ -501,7 +499,7 @@ namespace TormeLia.SaitekPanels
                 if (_refreshRateRequest.TryDequeue(out int refreshRatePerSec) && refreshRatePerSec != 0)
                 {
                     dataTimer.Stop();
-                    dataTimer.Interval = (1000 / refreshRatePerSec);
+                    dataTimer.Interval = 1000 / refreshRatePerSec;
                     dataTimer.Start();
                 }
             }
@@ -898,8 +896,8 @@ namespace TormeLia.SaitekPanels
                             // Listed panels are switched to MIDI mode for this aircraft.
                             foreach (var id in currentConfig.overrideSaitekPanelInMidiMode)
                             {
-                                var d=profile.GetSaitekConfiguration(id);
-                                if (d != null) d.localMidiMode = true;
+                                var panelConfig = profile.GetSaitekConfiguration(id);
+                                if (panelConfig != null) panelConfig.localMidiMode = true;
                             }
                         }
                         break;

@@ -55,12 +55,11 @@ namespace TormeLia.SimConnectDefinitions
                     // and the range -16383 to 16383. The range is symmetric around zero: 16383
                     // each way, so 32767 values counting zero. Entries that were already in the
                     // list keep their own category and range. This call never overwrites them.
-                    FlightSimEvent o = new FlightSimEvent("Undocumented", e, "", -16383, 16383);
                     // The new entry goes into the same list the inner loop scans. Later names in
                     // keydefs are checked against it too, so a name listed twice in keydefs is
                     // added only once. Running MergeEvents again on the same list adds nothing,
                     // because every name is then found.
-                    simEvents.Add(o);
+                    simEvents.Add(new FlightSimEvent("Undocumented", e, "", -16383, 16383));
                 }
             }
         }

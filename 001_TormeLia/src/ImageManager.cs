@@ -50,7 +50,7 @@ namespace TormeLia
       BitmapImage image;
       if (path != null && this.images.TryGetValue(requester, out owned) && owned.TryGetValue(path, out image))
         return image;
-      return (BitmapImage) null;
+      return null;
     }
 
     public void ClearImages(IMAGE_REQUESTER requester)

@@ -32,7 +32,7 @@ namespace TormeLia.VirtualGauges
     private FlightSimGauge gauge;
     private Canvas canvas = new Canvas();
     private List<ElementView> views = new List<ElementView>();
-    private Func<string, object> lookup = (Func<string, object>) null;
+    private Func<string, object> lookup = null;
     private string imageFolder;
 
     public DesktopFIP(DesktopFipDef def, FlightSimGauge gauge)
@@ -65,7 +65,7 @@ namespace TormeLia.VirtualGauges
 
     private BitmapImage GetImage(GaugeImage image)
     {
-      return image != null ? ImageManager.Instance.GetImage(IMAGE_REQUESTER.DESKTOP_FIP, Path.Combine(this.imageFolder, image.Name)) : (BitmapImage) null;
+      return image != null ? ImageManager.Instance.GetImage(IMAGE_REQUESTER.DESKTOP_FIP, Path.Combine(this.imageFolder, image.Name)) : null;
     }
 
     /// <summary>
@@ -193,12 +193,12 @@ namespace TormeLia.VirtualGauges
           }
         }
       }
-      return (Area) null;
+      return null;
     }
 
     private void DesktopFIP_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
     {
-      Area area = this.FindArea(e.GetPosition((IInputElement) this.canvas), true);
+      Area area = this.FindArea(e.GetPosition(this.canvas), true);
       // Outside the areas a press moves the window.
       if (area == null)
         this.DragMove();
@@ -208,7 +208,7 @@ namespace TormeLia.VirtualGauges
 
     private void DesktopFIP_MouseWheel(object sender, MouseWheelEventArgs e)
     {
-      Area area = this.FindArea(e.GetPosition((IInputElement) this.canvas), false);
+      Area area = this.FindArea(e.GetPosition(this.canvas), false);
       if (area == null || this.OnMouseAction == null)
         return;
       string simulatorEvent = e.Delta > 0 ? area.Wheel.UpEvent : area.Wheel.DownEvent;

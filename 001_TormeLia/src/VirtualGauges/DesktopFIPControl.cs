@@ -46,10 +46,10 @@ namespace TormeLia.VirtualGauges
       Button bReset = new Button() { Content = "Reset", Padding = new Thickness(8.0, 2.0, 8.0, 2.0) };
       bReset.Click += new RoutedEventHandler(this.BReset_Click);
       StackPanel row = new StackPanel() { Orientation = Orientation.Horizontal, Margin = new Thickness(2.0) };
-      row.Children.Add((UIElement) this.rbSelect);
-      row.Children.Add((UIElement) this.lbPosition);
-      row.Children.Add((UIElement) bReset);
-      this.Content = (object) row;
+      row.Children.Add(this.rbSelect);
+      row.Children.Add(this.lbPosition);
+      row.Children.Add(bReset);
+      this.Content = row;
       this.UpdateLabels();
     }
 

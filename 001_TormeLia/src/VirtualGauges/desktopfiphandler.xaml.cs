@@ -44,13 +44,13 @@ namespace TormeLia.VirtualGauges
       ROT_2_RIGHT = 2,
       ROT_2_LEFT = 4,
       ROT_1_RIGHT = 8,
-      ROT_1_LEFT = 16, // 0x00000010
-      BUTTON_1 = 32, // 0x00000020
-      BUTTON_2 = 64, // 0x00000040
-      BUTTON_3 = 128, // 0x00000080
-      BUTTON_4 = 256, // 0x00000100
-      BUTTON_5 = 512, // 0x00000200
-      BUTTON_6 = 1024 // 0x00000400
+      ROT_1_LEFT = 16,
+      BUTTON_1 = 32,
+      BUTTON_2 = 64,
+      BUTTON_3 = 128,
+      BUTTON_4 = 256,
+      BUTTON_5 = 512,
+      BUTTON_6 = 1024
     }
 
     private const int WM_USER_SIMCONNECT = 1143;
@@ -61,7 +61,7 @@ namespace TormeLia.VirtualGauges
     private List<DesktopFIP> activeFips = new List<DesktopFIP>();
     private IntPtr handle = IntPtr.Zero;
     private HwndSource handleSource;
-    private SimConnectWrapper Sim = (SimConnectWrapper)null;
+    private SimConnectWrapper Sim = null;
     private variableDataStruct sus;
     private uint varValTag;
     private uint varStrTag;
@@ -75,9 +75,9 @@ namespace TormeLia.VirtualGauges
     public readonly ConcurrentQueue<WINDOW_STATE_ACTION> _windowStateRequest = new ConcurrentQueue<WINDOW_STATE_ACTION>();
     public readonly ConcurrentQueue<bool> _stop = new ConcurrentQueue<bool>();
     private WINDOW_STATE_ACTION lastAction = WINDOW_STATE_ACTION.MAXIMIZE_FIPS;
-    private DesktopFipDef selectedDef = (DesktopFipDef)null;
+    private DesktopFipDef selectedDef = null;
     private acStruct currentAircraftTitle = new acStruct();
-    private AircraftConfiguration currentConfig = (AircraftConfiguration)null;
+    private AircraftConfiguration currentConfig = null;
     private Guid currentTemplate = Guid.Empty;
     private bool sclock = false;
     private int scblock = 0;
@@ -121,12 +121,12 @@ namespace TormeLia.VirtualGauges
           if (this.Sim != null)
           {
             this.Sim.Dispose();
-            this.Sim = (SimConnectWrapper)null;
+            this.Sim = null;
           }
         }
         catch
         {
-          this.Sim = (SimConnectWrapper)null;
+          this.Sim = null;
         }
       }
       else
@@ -318,7 +318,7 @@ namespace TormeLia.VirtualGauges
         try
         {
           this.Sim.Dispose();
-          this.Sim = (SimConnectWrapper)null;
+          this.Sim = null;
         }
         catch
         {
@@ -358,7 +358,7 @@ namespace TormeLia.VirtualGauges
       try
       {
         bool flag = false;
-        if (this.profile.melbetraGauges != null && this.profile.melbetraGauges != null && this.profile.melbetraGauges.config != null && this.profile.melbetraGauges.config.GaugeList != null)
+        if (this.profile.melbetraGauges != null && this.profile.melbetraGauges.config != null && this.profile.melbetraGauges.config.GaugeList != null)
         {
           foreach (FlightSimGauge gauge in this.profile.melbetraGauges.config.GaugeList)
           {
@@ -366,7 +366,7 @@ namespace TormeLia.VirtualGauges
             this.gaugeList.Add(gauge);
           }
         }
-        if (this.profile.userGauges != null && this.profile.userGauges != null && this.profile.userGauges.config != null && this.profile.userGauges.config.GaugeList != null)
+        if (this.profile.userGauges != null && this.profile.userGauges.config != null && this.profile.userGauges.config.GaugeList != null)
         {
           foreach (FlightSimGauge gauge in this.profile.userGauges.config.GaugeList)
           {
@@ -377,7 +377,7 @@ namespace TormeLia.VirtualGauges
         foreach (FlightSimGauge gauge in this.gaugeList)
         {
           XmlSerializer serializer = new XmlSerializer(typeof (GaugeDefinition));
-          FileInfo fileInfo = (FileInfo) null;
+          FileInfo fileInfo = null;
           if (gauge.RootFolder.Equals("Relative"))
             fileInfo = new FileInfo(Path.Combine(gauge.baseFolder, gauge.File));
           else
@@ -388,13 +388,13 @@ namespace TormeLia.VirtualGauges
             {
               try
               {
-                gauge.gaugeDef = (GaugeDefinition) serializer.Deserialize((TextReader) reader);
+                gauge.gaugeDef = (GaugeDefinition) serializer.Deserialize(reader);
                 if (gauge.gaugeDef.background != null)
                 {
                   // Images are taken from a "1024" subfolder next to the gauge definition file.
                   string path = Path.Combine(fileInfo.Directory.FullName, "1024");
                   string content = Path.Combine(path, gauge.gaugeDef.background.Name);
-                  ImageManager.Instance.RegisterImage(IMAGE_REQUESTER.DESKTOP_FIP, content, (object) gauge.gaugeDef.background);
+                  ImageManager.Instance.RegisterImage(IMAGE_REQUESTER.DESKTOP_FIP, content, gauge.gaugeDef.background);
                 }
                 foreach (Element element in gauge.gaugeDef.elements)
                 {
@@ -402,13 +402,13 @@ namespace TormeLia.VirtualGauges
                   {
                     string path = Path.Combine(fileInfo.Directory.FullName, "1024");
                     string content = Path.Combine(path, element.Image.Name);
-                    ImageManager.Instance.RegisterImage(IMAGE_REQUESTER.DESKTOP_FIP, content, (object) element);
+                    ImageManager.Instance.RegisterImage(IMAGE_REQUESTER.DESKTOP_FIP, content, element);
                   }
                   if (element.MaskImage != null)
                   {
                     string path = Path.Combine(fileInfo.Directory.FullName, "1024");
                     string content = Path.Combine(path, element.MaskImage.Name);
-                    ImageManager.Instance.RegisterImage(IMAGE_REQUESTER.DESKTOP_FIP, content, (object) element.MaskImage);
+                    ImageManager.Instance.RegisterImage(IMAGE_REQUESTER.DESKTOP_FIP, content, element.MaskImage);
                   }
                 }
                 flag = true;
@@ -436,14 +436,14 @@ namespace TormeLia.VirtualGauges
           this.simpaused = false;
           if (this.offlineMode)
           {
-            this.Sim = (SimConnectWrapper) new SimConnectWrapperOffline();
+            this.Sim = new SimConnectWrapperOffline();
             this.PrepareGauges();
             this.dataTimer.Start();
             this.displayTimer.Start();
           }
           else
           {
-            this.handle = new WindowInteropHelper((Window) this).Handle;
+            this.handle = new WindowInteropHelper(this).Handle;
             this.handleSource = HwndSource.FromHwnd(this.handle);
             this.handleSource.AddHook(new HwndSourceHook(this.HandleSimConnectEvents));
             // Simulator messages arrive as window message 1143 (WM_USER_SIMCONNECT) on this
@@ -473,7 +473,7 @@ namespace TormeLia.VirtualGauges
 
     private void MyFipControl_OnDeSelect(DesktopFipDef _args)
     {
-      this.selectedDef = (DesktopFipDef) null;
+      this.selectedDef = null;
     }
 
     private void MyFipControl_OnSelect(DesktopFipDef _args)
@@ -510,7 +510,7 @@ namespace TormeLia.VirtualGauges
       _args.myFip.myControl.OnSelect += new DesktopFIPControl.ControlSelected(this.MyFipControl_OnSelect);
       _args.myFip.myControl.OnDeSelect += new DesktopFIPControl.ControlDeSelected(this.MyFipControl_OnDeSelect);
       _args.myFip.myControl.OnResetPosAndSize += new DesktopFIPControl.ResetPosAndSize(this.MyControl_OnResetPosAndSize);
-      this.fipsPanel.Children.Add((UIElement) _args.myFip.myControl);
+      this.fipsPanel.Children.Add(_args.myFip.myControl);
       this.activeFips.Add(_args.myFip);
       this.profile.DesktopFips.FipsList.Add(_args);
     }
@@ -531,7 +531,7 @@ namespace TormeLia.VirtualGauges
     /// </summary>
     private void CreateDesktopFip(DesktopFipDef def)
     {
-      FlightSimGauge legacyGauge = (FlightSimGauge) null;
+      FlightSimGauge legacyGauge = null;
       foreach (FlightSimGauge gauge in this.gaugeList)
       {
         if (gauge.gaugeDef != null && gauge.File.Equals(def.gaugeName))
@@ -571,7 +571,7 @@ namespace TormeLia.VirtualGauges
         // The value travels as a uint in the event's data field, so negative values are sent as
         // their two's-complement pattern.
         if (_args != null && this.eventList.TryGetValue(_args.SimulatorEvent, out result))
-          this.Sim.TransmitClientEvent(SimConnect.SIMCONNECT_OBJECT_ID_USER, (Enum) result, this.EncodeDouble(_args.ValueToSet, 0), (Enum) DesktopFIPHandler.NOTIFICATION_GROUPS.EVENTS_GROUP, SIMCONNECT_EVENT_FLAG.DEFAULT);
+          this.Sim.TransmitClientEvent(SimConnect.SIMCONNECT_OBJECT_ID_USER, result, this.EncodeDouble(_args.ValueToSet, 0), DesktopFIPHandler.NOTIFICATION_GROUPS.EVENTS_GROUP, SIMCONNECT_EVENT_FLAG.DEFAULT);
       }
     }
 
@@ -583,14 +583,14 @@ namespace TormeLia.VirtualGauges
     {
       if (limit != 0)
       {
-        if (val > (double) limit)
-          val = (double) limit;
-        if (val < (double) -limit)
-          val = (double) -limit;
+        if (val > limit)
+          val = limit;
+        if (val < -limit)
+          val = -limit;
       }
       if (val >= -0.5)
         return Convert.ToUInt32(val);
-      return Convert.ToUInt32(uint.MaxValue + 1L + (long) Convert.ToInt32(val));
+      return Convert.ToUInt32(uint.MaxValue + 1L + Convert.ToInt32(val));
     }
 
     /// <summary>
@@ -605,7 +605,7 @@ namespace TormeLia.VirtualGauges
         val = -16384;
       if (val >= 0)
         return Convert.ToUInt32(val);
-      return Convert.ToUInt32((long) uint.MaxValue + 1L + (long) Convert.ToInt32(val));
+      return Convert.ToUInt32(uint.MaxValue + 1L + Convert.ToInt32(val));
     }
 
     private void BRemoveFip_Click(object sender, RoutedEventArgs e)
@@ -616,14 +616,14 @@ namespace TormeLia.VirtualGauges
       {
         if (this.activeFips.Contains(this.selectedDef.myFip))
           this.activeFips.Remove(this.selectedDef.myFip);
-        this.fipsPanel.Children.Remove((UIElement) this.selectedDef.myFip.myControl);
+        this.fipsPanel.Children.Remove(this.selectedDef.myFip.myControl);
         this.selectedDef.myFip.OnMouseAction -= new DesktopFIP.MouseAction(this.DeskFip_OnMouseAction);
         this.selectedDef.myFip.myControl.OnSelect -= new DesktopFIPControl.ControlSelected(this.MyFipControl_OnSelect);
         this.selectedDef.myFip.myControl.OnDeSelect -= new DesktopFIPControl.ControlDeSelected(this.MyFipControl_OnDeSelect);
         this.selectedDef.myFip.myControl.OnResetPosAndSize -= new DesktopFIPControl.ResetPosAndSize(this.MyControl_OnResetPosAndSize);
         this.selectedDef.myFip.shutdown = true;
         this.selectedDef.myFip.Close();
-        this.selectedDef.myFip = (DesktopFIP) null;
+        this.selectedDef.myFip = null;
       }
       this.profile.DesktopFips.FipsList.Remove(this.selectedDef);
     }
@@ -635,22 +635,22 @@ namespace TormeLia.VirtualGauges
         this.Sim.Connect.OnRecvOpen += new SimConnect.RecvOpenEventHandler(this.simconnect_OnRecvOpen);
         this.Sim.Connect.OnRecvQuit += new SimConnect.RecvQuitEventHandler(this.simconnect_OnRecvQuit);
         this.Sim.Connect.OnRecvException += new SimConnect.RecvExceptionEventHandler(this.simconnect_OnRecvException);
-        this.Sim.Connect.SubscribeToSystemEvent((Enum) EVENTS.PAUSE, "Pause");
+        this.Sim.Connect.SubscribeToSystemEvent(EVENTS.PAUSE, "Pause");
         this.Sim.Connect.OnRecvSystemState += new SimConnect.RecvSystemStateEventHandler(this.simconnect_OnRecvSystemState);
         this.Sim.Connect.OnRecvEventFilename += new SimConnect.RecvEventFilenameEventHandler(this.simconnect_OnRecvEventFilename);
-        this.Sim.Connect.SubscribeToSystemEvent((Enum) EVENTS.FLIGHTLOAD, "FlightLoaded");
-        this.Sim.Connect.SubscribeToSystemEvent((Enum) EVENTS.AIRCRAFTLOAD, "AircraftLoaded");
-        this.Sim.Connect.AddToDataDefinition(DEFINITIONS.AC_DATA, "TITLE", (string) null, SIMCONNECT_DATATYPE.STRING256, 0.0f, SimConnect.SIMCONNECT_UNUSED);
-        this.Sim.Connect.AddToDataDefinition(DEFINITIONS.AC_DATA, "CATEGORY", (string) null, SIMCONNECT_DATATYPE.STRING256, 0.0f, SimConnect.SIMCONNECT_UNUSED);
+        this.Sim.Connect.SubscribeToSystemEvent(EVENTS.FLIGHTLOAD, "FlightLoaded");
+        this.Sim.Connect.SubscribeToSystemEvent(EVENTS.AIRCRAFTLOAD, "AircraftLoaded");
+        this.Sim.Connect.AddToDataDefinition(DEFINITIONS.AC_DATA, "TITLE", null, SIMCONNECT_DATATYPE.STRING256, 0.0f, SimConnect.SIMCONNECT_UNUSED);
+        this.Sim.Connect.AddToDataDefinition(DEFINITIONS.AC_DATA, "CATEGORY", null, SIMCONNECT_DATATYPE.STRING256, 0.0f, SimConnect.SIMCONNECT_UNUSED);
         this.Sim.Connect.RegisterDataDefineStruct<acStruct>(DEFINITIONS.AC_DATA);
         this.Sim.Connect.AddToDataDefinition(DEFINITIONS.MAIN_DATA, "PLANE LATITUDE", "Degrees", SIMCONNECT_DATATYPE.FLOAT64, 0.0f, SimConnect.SIMCONNECT_UNUSED);
         this.Sim.Connect.AddToDataDefinition(DEFINITIONS.MAIN_DATA, "PLANE LONGITUDE", "Degrees", SIMCONNECT_DATATYPE.FLOAT64, 0.0f, SimConnect.SIMCONNECT_UNUSED);
         this.Sim.Connect.AddToDataDefinition(DEFINITIONS.MAIN_DATA, "PLANE HEADING DEGREES TRUE", "Degrees", SIMCONNECT_DATATYPE.FLOAT64, 0.0f, SimConnect.SIMCONNECT_UNUSED);
-        this.Sim.Connect.AddToDataDefinition(DEFINITIONS.MAIN_DATA, "GPS WP NEXT ID", (string) null, SIMCONNECT_DATATYPE.STRING32, 0.0f, SimConnect.SIMCONNECT_UNUSED);
+        this.Sim.Connect.AddToDataDefinition(DEFINITIONS.MAIN_DATA, "GPS WP NEXT ID", null, SIMCONNECT_DATATYPE.STRING32, 0.0f, SimConnect.SIMCONNECT_UNUSED);
         this.Sim.Connect.RegisterDataDefineStruct<mainDataStruct>(DEFINITIONS.MAIN_DATA);
         this.PrepareErrorBaseline();
         this.PrepareGauges();
-        this.Sim.Connect.SetNotificationGroupPriority((Enum) NOTIFICATION_GROUPS.EVENTS_GROUP, 1U);
+        this.Sim.Connect.SetNotificationGroupPriority(NOTIFICATION_GROUPS.EVENTS_GROUP, 1U);
         this.Sim.Connect.OnRecvEvent += new SimConnect.RecvEventEventHandler(this.simconnect_OnRecvEvent);
         this.Sim.Connect.OnRecvSimobjectData += new SimConnect.RecvSimobjectDataEventHandler(this.simconnect_OnRecvSimobjectData);
       }
@@ -905,7 +905,7 @@ namespace TormeLia.VirtualGauges
                 this.profile.StartupLog("GetVar: " + name + ", " + unit + " - " + (this.sendIdCounter++).ToString());
                 // String variables go into STR_DATA as fixed 64-character strings with their own
                 // tag counter, matching SingleStrVar.
-                this.Sim.AddToDataDefinition(DesktopFIPHandler.DEFINITIONS.STR_DATA, name, (string) null, SIMCONNECT_DATATYPE.STRING64, 0.0f, this.varStrTag);
+                this.Sim.AddToDataDefinition(DesktopFIPHandler.DEFINITIONS.STR_DATA, name, null, SIMCONNECT_DATATYPE.STRING64, 0.0f, this.varStrTag);
                 this.stringList.Add(variable, this.varStrTag);
                 ++this.varStrTag;
               }
@@ -1056,7 +1056,7 @@ namespace TormeLia.VirtualGauges
     {
       // Clearing Sim stops further requests, since DataTimer_Tick returns early while it is null.
       this.Sim.Dispose();
-      this.Sim = (SimConnectWrapper) null;
+      this.Sim = null;
       this._stop.Enqueue(true);
     }
 
@@ -1064,8 +1064,8 @@ namespace TormeLia.VirtualGauges
     {
       DesktopFIPTemplateManager desktopFipTemplateManager = new DesktopFIPTemplateManager(this.activeFips);
       desktopFipTemplateManager.OnApplyLayout += new DesktopFIPTemplateManager.ApplyLayoutDelegate(this.Cw_OnApplyLayout);
-      ((Window) desktopFipTemplateManager).Owner = (Window) this;
-      ((Window) desktopFipTemplateManager).ShowDialog();
+      desktopFipTemplateManager.Owner = this;
+      desktopFipTemplateManager.ShowDialog();
     }
 
     /// <summary>
@@ -1078,7 +1078,7 @@ namespace TormeLia.VirtualGauges
         return;
       this.currentTemplate = template.guid;
       this.profile.DesktopFips.FipsList.Clear();
-      this.profile.DesktopFips.FipsList.AddRange((IEnumerable<DesktopFipDef>) template.FipsList);
+      this.profile.DesktopFips.FipsList.AddRange(template.FipsList);
       this.ActivateFIPs();
       if (this.currentConfig == null)
         return;
@@ -1102,7 +1102,7 @@ namespace TormeLia.VirtualGauges
           fips.myFip.myControl.OnSelect += new DesktopFIPControl.ControlSelected(this.MyFipControl_OnSelect);
           fips.myFip.myControl.OnDeSelect += new DesktopFIPControl.ControlDeSelected(this.MyFipControl_OnDeSelect);
           fips.myFip.myControl.OnResetPosAndSize += new DesktopFIPControl.ResetPosAndSize(this.MyControl_OnResetPosAndSize);
-          this.fipsPanel.Children.Add((UIElement) fips.myFip.myControl);
+          this.fipsPanel.Children.Add(fips.myFip.myControl);
           this.activeFips.Add(fips.myFip);
         }
       }
@@ -1136,7 +1136,7 @@ namespace TormeLia.VirtualGauges
               activeFip.myDefinition.myFip.myControl.OnSelect -= new DesktopFIPControl.ControlSelected(this.MyFipControl_OnSelect);
               activeFip.myDefinition.myFip.myControl.OnDeSelect -= new DesktopFIPControl.ControlDeSelected(this.MyFipControl_OnDeSelect);
               activeFip.myDefinition.myFip.myControl.OnResetPosAndSize -= new DesktopFIPControl.ResetPosAndSize(this.MyControl_OnResetPosAndSize);
-              this.fipsPanel.Children.Remove((UIElement) activeFip.myDefinition.myFip.myControl);
+              this.fipsPanel.Children.Remove(activeFip.myDefinition.myFip.myControl);
             }
             activeFip.myDefinition.myFip.shutdown = true;
             activeFip.myDefinition.myFip.Close();

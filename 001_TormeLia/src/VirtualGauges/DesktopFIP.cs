@@ -105,11 +105,11 @@ namespace TormeLia.VirtualGauges
     }
 
     public void UpdateWPF(
-      DesktopFIPHandler.variableDataStruct sus,
+      DesktopFIPHandler.variableDataStruct variableData,
       Dictionary<string, uint> variableList,
       Dictionary<string, uint> stringList)
     {
-      this.lookup = (string variable) => DesktopFIP.Lookup(variable, sus, variableList, stringList);
+      this.lookup = (string variable) => DesktopFIP.Lookup(variable, variableData, variableList, stringList);
       if (this.gauge.gaugeDef.updates != null)
       {
         foreach (Update update in this.gauge.gaugeDef.updates)
@@ -140,22 +140,22 @@ namespace TormeLia.VirtualGauges
     /// </summary>
     private static object Lookup(
       string variable,
-      DesktopFIPHandler.variableDataStruct sus,
+      DesktopFIPHandler.variableDataStruct variableData,
       Dictionary<string, uint> variableList,
       Dictionary<string, uint> stringList)
     {
       uint tag;
-      if (stringList.TryGetValue(variable, out tag) && sus.strs.strs != null)
+      if (stringList.TryGetValue(variable, out tag) && variableData.strs.strs != null)
       {
-        foreach (DesktopFIPHandler.SingleStrVar str in sus.strs.strs)
+        foreach (DesktopFIPHandler.SingleStrVar str in variableData.strs.strs)
         {
           if (str.id == tag)
             return str.str;
         }
       }
-      else if (variableList.TryGetValue(variable, out tag) && sus.vals.vals != null)
+      else if (variableList.TryGetValue(variable, out tag) && variableData.vals.vals != null)
       {
-        foreach (DesktopFIPHandler.SingleValVar val in sus.vals.vals)
+        foreach (DesktopFIPHandler.SingleValVar val in variableData.vals.vals)
         {
           if (val.id == tag)
             return val.value;

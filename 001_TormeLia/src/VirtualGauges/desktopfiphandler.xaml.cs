@@ -62,7 +62,7 @@ namespace TormeLia.VirtualGauges
     private IntPtr handle = IntPtr.Zero;
     private HwndSource handleSource;
     private SimConnectWrapper Sim = null;
-    private variableDataStruct sus;
+    private variableDataStruct variableData;
     private uint varValTag;
     private uint varStrTag;
     private DispatcherTimer dataTimer;
@@ -134,7 +134,7 @@ namespace TormeLia.VirtualGauges
         isHandled = false;
         try
         {
-          if (message == 1143 && this.Sim != null)
+          if (message == WM_USER_SIMCONNECT && this.Sim != null)
           {
             this.Sim.Connect.ReceiveMessage();
             isHandled = true;
@@ -170,11 +170,11 @@ namespace TormeLia.VirtualGauges
             // reply.
             if (!this.sclock)
             {
-              this.Sim.RequestDataOnSimObject(DesktopFIPHandler.DATA_REQUESTS.USER_DATA_LOOP_MAIN, DesktopFIPHandler.DEFINITIONS.MAIN_DATA, 0U, SIMCONNECT_PERIOD.ONCE, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT);
+              this.Sim.RequestDataOnSimObject(DesktopFIPHandler.DATA_REQUESTS.USER_DATA_LOOP_MAIN, DesktopFIPHandler.DEFINITIONS.MAIN_DATA, SimConnect.SIMCONNECT_OBJECT_ID_USER, SIMCONNECT_PERIOD.ONCE, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT);
               if (this.varValTag > 0U)
-                this.Sim.RequestDataOnSimObject(DesktopFIPHandler.DATA_REQUESTS.USER_DATA_LOOP_VAL, DesktopFIPHandler.DEFINITIONS.VAL_DATA, 0U, SIMCONNECT_PERIOD.ONCE, SIMCONNECT_DATA_REQUEST_FLAG.TAGGED);
+                this.Sim.RequestDataOnSimObject(DesktopFIPHandler.DATA_REQUESTS.USER_DATA_LOOP_VAL, DesktopFIPHandler.DEFINITIONS.VAL_DATA, SimConnect.SIMCONNECT_OBJECT_ID_USER, SIMCONNECT_PERIOD.ONCE, SIMCONNECT_DATA_REQUEST_FLAG.TAGGED);
               if (this.varStrTag > 0U)
-                this.Sim.RequestDataOnSimObject(DesktopFIPHandler.DATA_REQUESTS.USER_DATA_LOOP_STR, DesktopFIPHandler.DEFINITIONS.STR_DATA, 0U, SIMCONNECT_PERIOD.ONCE, SIMCONNECT_DATA_REQUEST_FLAG.TAGGED);
+                this.Sim.RequestDataOnSimObject(DesktopFIPHandler.DATA_REQUESTS.USER_DATA_LOOP_STR, DesktopFIPHandler.DEFINITIONS.STR_DATA, SimConnect.SIMCONNECT_OBJECT_ID_USER, SIMCONNECT_PERIOD.ONCE, SIMCONNECT_DATA_REQUEST_FLAG.TAGGED);
               this.sclock = true;
             }
             else
@@ -201,9 +201,8 @@ namespace TormeLia.VirtualGauges
           WINDOW_STATE_ACTION stateAction;
           if (!this._windowStateRequest.TryDequeue(out stateAction))
             return;
-          // The default value of WINDOW_STATE_ACTION minimizes this handler window instead of the
-          // gauge windows.
-          if (stateAction == default (WINDOW_STATE_ACTION))
+          // MINIMIZE_HANDLER minimizes this handler window instead of the gauge windows.
+          if (stateAction == WINDOW_STATE_ACTION.MINIMIZE_HANDLER)
           {
             this.WindowState = WindowState.Minimized;
             return;
@@ -263,7 +262,7 @@ namespace TormeLia.VirtualGauges
           {
             try
             {
-              activeFip.UpdateWPF(this.sus, this.variableList, this.stringList);
+              activeFip.UpdateWPF(this.variableData, this.variableList, this.stringList);
               if (activeFip.PositionChanged)
                 activeFip.myControl.UpdateLabels();
             }
@@ -277,11 +276,11 @@ namespace TormeLia.VirtualGauges
           // pass sets 100 ms; a 180 ms pass at a 100 ms interval sets 180 ms.
           if (timeSpan.TotalMilliseconds < 100.0 || timeSpan.TotalMilliseconds < this.displayTimer.Interval.TotalMilliseconds && Math.Abs(timeSpan.TotalMilliseconds - this.displayTimer.Interval.TotalMilliseconds) > 10.0)
           {
-            int num = timeSpan.TotalMilliseconds < 100.0 ? 100 : Convert.ToInt32(timeSpan.TotalMilliseconds);
-            if (num == this.displayTimer.Interval.TotalMilliseconds)
+            int newInterval = timeSpan.TotalMilliseconds < 100.0 ? 100 : Convert.ToInt32(timeSpan.TotalMilliseconds);
+            if (newInterval == this.displayTimer.Interval.TotalMilliseconds)
               return;
             this.displayTimer.Stop();
-            this.displayTimer.Interval = new TimeSpan(0, 0, 0, 0, num);
+            this.displayTimer.Interval = new TimeSpan(0, 0, 0, 0, newInterval);
             this.displayTimer.Start();
           }
           else
@@ -357,7 +356,7 @@ namespace TormeLia.VirtualGauges
       }
       try
       {
-        bool flag = false;
+        bool gaugeLoaded = false;
         if (this.profile.melbetraGauges != null && this.profile.melbetraGauges.config != null && this.profile.melbetraGauges.config.GaugeList != null)
         {
           foreach (FlightSimGauge gauge in this.profile.melbetraGauges.config.GaugeList)
@@ -392,26 +391,20 @@ namespace TormeLia.VirtualGauges
                 if (gauge.gaugeDef.background != null)
                 {
                   // Images are taken from a "1024" subfolder next to the gauge definition file.
-                  string path = Path.Combine(fileInfo.Directory.FullName, "1024");
-                  string content = Path.Combine(path, gauge.gaugeDef.background.Name);
-                  ImageManager.Instance.RegisterImage(IMAGE_REQUESTER.DESKTOP_FIP, content, gauge.gaugeDef.background);
+                  ImageManager.Instance.RegisterImage(IMAGE_REQUESTER.DESKTOP_FIP, Path.Combine(fileInfo.Directory.FullName, "1024", gauge.gaugeDef.background.Name), gauge.gaugeDef.background);
                 }
                 foreach (Element element in gauge.gaugeDef.elements)
                 {
                   if (element.Image != null)
                   {
-                    string path = Path.Combine(fileInfo.Directory.FullName, "1024");
-                    string content = Path.Combine(path, element.Image.Name);
-                    ImageManager.Instance.RegisterImage(IMAGE_REQUESTER.DESKTOP_FIP, content, element);
+                    ImageManager.Instance.RegisterImage(IMAGE_REQUESTER.DESKTOP_FIP, Path.Combine(fileInfo.Directory.FullName, "1024", element.Image.Name), element);
                   }
                   if (element.MaskImage != null)
                   {
-                    string path = Path.Combine(fileInfo.Directory.FullName, "1024");
-                    string content = Path.Combine(path, element.MaskImage.Name);
-                    ImageManager.Instance.RegisterImage(IMAGE_REQUESTER.DESKTOP_FIP, content, element.MaskImage);
+                    ImageManager.Instance.RegisterImage(IMAGE_REQUESTER.DESKTOP_FIP, Path.Combine(fileInfo.Directory.FullName, "1024", element.MaskImage.Name), element.MaskImage);
                   }
                 }
-                flag = true;
+                gaugeLoaded = true;
               }
               catch
               {
@@ -421,7 +414,7 @@ namespace TormeLia.VirtualGauges
         }
         // Gauge windows are only created if at least one gauge definition loaded; otherwise the
         // saved gauge list is emptied and this window closes.
-        if (flag)
+        if (gaugeLoaded)
         {
           foreach (DesktopFipDef fips in this.profile.DesktopFips.FipsList)
           {
@@ -446,10 +439,9 @@ namespace TormeLia.VirtualGauges
             this.handle = new WindowInteropHelper(this).Handle;
             this.handleSource = HwndSource.FromHwnd(this.handle);
             this.handleSource.AddHook(new HwndSourceHook(this.HandleSimConnectEvents));
-            // Simulator messages arrive as window message 1143 (WM_USER_SIMCONNECT) on this
-            // window, which the hook passes to ReceiveMessage.
-            SimConnect connect = new SimConnect("DesktopFipHandler", this.handle, 1143U, (WaitHandle) null, 0U);
-            this.Sim = new SimConnectWrapper(connect);
+            // Simulator messages arrive as WM_USER_SIMCONNECT on this window, which the hook passes
+            // to ReceiveMessage.
+            this.Sim = new SimConnectWrapper(new SimConnect("DesktopFipHandler", this.handle, WM_USER_SIMCONNECT, null, 0U));
             this.initDataRequest();
           }
         }
@@ -650,7 +642,7 @@ namespace TormeLia.VirtualGauges
         this.Sim.Connect.RegisterDataDefineStruct<mainDataStruct>(DEFINITIONS.MAIN_DATA);
         this.PrepareErrorBaseline();
         this.PrepareGauges();
-        this.Sim.Connect.SetNotificationGroupPriority(NOTIFICATION_GROUPS.EVENTS_GROUP, 1U);
+        this.Sim.Connect.SetNotificationGroupPriority(NOTIFICATION_GROUPS.EVENTS_GROUP, SimConnect.SIMCONNECT_GROUP_PRIORITY_HIGHEST);
         this.Sim.Connect.OnRecvEvent += new SimConnect.RecvEventEventHandler(this.simconnect_OnRecvEvent);
         this.Sim.Connect.OnRecvSimobjectData += new SimConnect.RecvSimobjectDataEventHandler(this.simconnect_OnRecvSimobjectData);
       }
@@ -668,7 +660,7 @@ namespace TormeLia.VirtualGauges
     private void PrepareGauges()
     {
       this.varValTag = 0U;
-      EVENTS fipButtonEventsBase = EVENTS.FIP_BUTTON_EVENTS_BASE;
+      EVENTS nextEvent = EVENTS.FIP_BUTTON_EVENTS_BASE;
       foreach (FlightSimGauge gauge in this.gaugeList)
       {
         foreach (FlightSimGaugeButton button in gauge.buttons)
@@ -678,10 +670,10 @@ namespace TormeLia.VirtualGauges
             if (button.Event != null && button.Event.Trim().Length > 0 && !this.eventList.ContainsKey(button.Event))
             {
               this.profile.StartupLog("SetEvt: " + button.Event + " - " + (this.sendIdCounter++).ToString());
-              this.eventList.Add(button.Event, fipButtonEventsBase);
-              this.Sim.MapClientEventToSimEvent(fipButtonEventsBase, button.Event);
-              this.Sim.AddClientEventToNotificationGroup(DesktopFIPHandler.NOTIFICATION_GROUPS.EVENTS_GROUP, fipButtonEventsBase, false);
-              fipButtonEventsBase = fipButtonEventsBase + 1;
+              this.eventList.Add(button.Event, nextEvent);
+              this.Sim.MapClientEventToSimEvent(nextEvent, button.Event);
+              this.Sim.AddClientEventToNotificationGroup(DesktopFIPHandler.NOTIFICATION_GROUPS.EVENTS_GROUP, nextEvent, false);
+              nextEvent++;
             }
           }
           catch
@@ -695,13 +687,13 @@ namespace TormeLia.VirtualGauges
         {
           if (gauge.gaugeDef.macros != null && gauge.gaugeDef.macros.Count > 0)
           {
-            string str = XmlTools.XmlSerialize<GaugeDefinition>(gauge.gaugeDef);
+            string xml = XmlTools.XmlSerialize<GaugeDefinition>(gauge.gaugeDef);
             foreach (Macro macro in gauge.gaugeDef.macros)
             {
-              if (str.Contains("@" + macro.Name))
-                str = Regex.Replace(str, "@" + Regex.Escape(macro.Name) + @"(?!\w)", m => SecurityElement.Escape(macro.Text));
+              if (xml.Contains("@" + macro.Name))
+                xml = Regex.Replace(xml, "@" + Regex.Escape(macro.Name) + @"(?!\w)", m => SecurityElement.Escape(macro.Text));
             }
-            gauge.gaugeDef = XmlTools.XmlDeserialize<GaugeDefinition>(str);
+            gauge.gaugeDef = XmlTools.XmlDeserialize<GaugeDefinition>(xml);
           }
           if (gauge.gaugeDef.updates != null)
           {
@@ -727,10 +719,10 @@ namespace TormeLia.VirtualGauges
                       {
                         if (!this.eventList.ContainsKey(subArea.Click.Event))
                         {
-                          this.eventList.Add(subArea.Click.Event, fipButtonEventsBase);
-                          this.Sim.MapClientEventToSimEvent(fipButtonEventsBase, subArea.Click.Event);
-                          this.Sim.AddClientEventToNotificationGroup(DesktopFIPHandler.NOTIFICATION_GROUPS.EVENTS_GROUP, fipButtonEventsBase, false);
-                          fipButtonEventsBase = fipButtonEventsBase + 1;
+                          this.eventList.Add(subArea.Click.Event, nextEvent);
+                          this.Sim.MapClientEventToSimEvent(nextEvent, subArea.Click.Event);
+                          this.Sim.AddClientEventToNotificationGroup(DesktopFIPHandler.NOTIFICATION_GROUPS.EVENTS_GROUP, nextEvent, false);
+                          nextEvent++;
                         }
                         if (subArea.Click.Value != null)
                           this.ParseNumVariables(subArea.Click.Value);
@@ -740,10 +732,10 @@ namespace TormeLia.VirtualGauges
                         if (!this.eventList.ContainsKey(subArea.Wheel.UpEvent))
                         {
                           this.profile.StartupLog("SetEvt: " + subArea.Wheel.UpEvent + " - " + (this.sendIdCounter++).ToString());
-                          this.eventList.Add(subArea.Wheel.UpEvent, fipButtonEventsBase);
-                          this.Sim.MapClientEventToSimEvent(fipButtonEventsBase, subArea.Wheel.UpEvent);
-                          this.Sim.AddClientEventToNotificationGroup(DesktopFIPHandler.NOTIFICATION_GROUPS.EVENTS_GROUP, fipButtonEventsBase, false);
-                          fipButtonEventsBase = fipButtonEventsBase + 1;
+                          this.eventList.Add(subArea.Wheel.UpEvent, nextEvent);
+                          this.Sim.MapClientEventToSimEvent(nextEvent, subArea.Wheel.UpEvent);
+                          this.Sim.AddClientEventToNotificationGroup(DesktopFIPHandler.NOTIFICATION_GROUPS.EVENTS_GROUP, nextEvent, false);
+                          nextEvent++;
                         }
                         if (subArea.Wheel.ValueUp != null)
                           this.ParseNumVariables(subArea.Wheel.ValueUp);
@@ -753,10 +745,10 @@ namespace TormeLia.VirtualGauges
                         if (!this.eventList.ContainsKey(subArea.Wheel.DownEvent))
                         {
                           this.profile.StartupLog("SetEvt: " + subArea.Wheel.DownEvent + " - " + (this.sendIdCounter++).ToString());
-                          this.eventList.Add(subArea.Wheel.DownEvent, fipButtonEventsBase);
-                          this.Sim.MapClientEventToSimEvent(fipButtonEventsBase, subArea.Wheel.DownEvent);
-                          this.Sim.AddClientEventToNotificationGroup(DesktopFIPHandler.NOTIFICATION_GROUPS.EVENTS_GROUP, fipButtonEventsBase, false);
-                          fipButtonEventsBase = fipButtonEventsBase + 1;
+                          this.eventList.Add(subArea.Wheel.DownEvent, nextEvent);
+                          this.Sim.MapClientEventToSimEvent(nextEvent, subArea.Wheel.DownEvent);
+                          this.Sim.AddClientEventToNotificationGroup(DesktopFIPHandler.NOTIFICATION_GROUPS.EVENTS_GROUP, nextEvent, false);
+                          nextEvent++;
                         }
                         if (subArea.Wheel.ValueDown != null)
                           this.ParseNumVariables(subArea.Wheel.ValueDown);
@@ -927,9 +919,9 @@ namespace TormeLia.VirtualGauges
 
     private void simconnect_OnRecvEvent(SimConnect sender, SIMCONNECT_RECV_EVENT recEvent)
     {
-      // Only the PAUSE subscription (event id 0) is handled here; dwData 1 means paused, and
-      // polling is suspended while paused.
-      if (recEvent.uEventID != 0U)
+      // Only the PAUSE subscription is handled here; dwData 1 means paused, and polling is
+      // suspended while paused.
+      if (recEvent.uEventID != (uint) EVENTS.PAUSE)
         return;
       if (recEvent.dwData == 1U)
         this.simpaused = true;
@@ -941,20 +933,20 @@ namespace TormeLia.VirtualGauges
       SimConnect sender,
       SIMCONNECT_RECV_SYSTEM_STATE recEvent)
     {
-      this.Sim.RequestDataOnSimObject(DesktopFIPHandler.DATA_REQUESTS.REQUEST_AC_DATA, DesktopFIPHandler.DEFINITIONS.AC_DATA, 0U, SIMCONNECT_PERIOD.ONCE, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT);
+      this.Sim.RequestDataOnSimObject(DesktopFIPHandler.DATA_REQUESTS.REQUEST_AC_DATA, DesktopFIPHandler.DEFINITIONS.AC_DATA, SimConnect.SIMCONNECT_OBJECT_ID_USER, SIMCONNECT_PERIOD.ONCE, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT);
     }
 
     private void simconnect_OnRecvEventFilename(
       SimConnect sender,
       SIMCONNECT_RECV_EVENT_FILENAME recEvent)
     {
-      // Ids 1 and 2 are the FlightLoaded and AircraftLoaded subscriptions; either reloads the
-      // aircraft title so the matching template can be applied.
+      // FlightLoaded and AircraftLoaded both reload the aircraft title so the matching template
+      // can be applied.
       switch (recEvent.uEventID)
       {
-        case 1:
-        case 2:
-          this.Sim.RequestDataOnSimObject(DesktopFIPHandler.DATA_REQUESTS.REQUEST_AC_DATA, DesktopFIPHandler.DEFINITIONS.AC_DATA, 0U, SIMCONNECT_PERIOD.ONCE, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT);
+        case (uint) EVENTS.FLIGHTLOAD:
+        case (uint) EVENTS.AIRCRAFTLOAD:
+          this.Sim.RequestDataOnSimObject(DesktopFIPHandler.DATA_REQUESTS.REQUEST_AC_DATA, DesktopFIPHandler.DEFINITIONS.AC_DATA, SimConnect.SIMCONNECT_OBJECT_ID_USER, SIMCONNECT_PERIOD.ONCE, SIMCONNECT_DATA_REQUEST_FLAG.DEFAULT);
           break;
       }
     }
@@ -980,13 +972,12 @@ namespace TormeLia.VirtualGauges
         return;
       try
       {
-        // Request ids match DATA_REQUESTS: 1 main, 2 numeric values, 3 strings, 4 aircraft title.
         // The lock is cleared, and its counter reset, by whichever reply is last in the round,
         // depending on which tagged requests were sent.
-        switch (data.dwRequestID)
+        switch ((DATA_REQUESTS) data.dwRequestID)
         {
-          case 1:
-            this.sus.maSus = (mainDataStruct) data.dwData[0];
+          case DATA_REQUESTS.USER_DATA_LOOP_MAIN:
+            this.variableData.mainData = (mainDataStruct) data.dwData[0];
             if (this.varValTag == 0U && this.varStrTag == 0U)
             {
               this.sclock = false;
@@ -994,8 +985,8 @@ namespace TormeLia.VirtualGauges
               break;
             }
             break;
-          case 2:
-            this.sus.vals = (varValDataStruct) data.dwData[0];
+          case DATA_REQUESTS.USER_DATA_LOOP_VAL:
+            this.variableData.vals = (varValDataStruct) data.dwData[0];
             if (this.varStrTag == 0U)
             {
               this.sclock = false;
@@ -1003,12 +994,12 @@ namespace TormeLia.VirtualGauges
               break;
             }
             break;
-          case 3:
-            this.sus.strs = (varStrDataStruct) data.dwData[0];
+          case DATA_REQUESTS.USER_DATA_LOOP_STR:
+            this.variableData.strs = (varStrDataStruct) data.dwData[0];
             this.sclock = false;
             this.scblock = 0;
             break;
-          case 4:
+          case DATA_REQUESTS.REQUEST_AC_DATA:
             this.currentAircraftTitle = (acStruct) data.dwData[0];
             this.currentConfig = this.profile.GetConfig(this.currentAircraftTitle.title);
             // A template is applied only when the aircraft's configuration names one and it
@@ -1161,7 +1152,7 @@ namespace TormeLia.VirtualGauges
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct variableDataStruct
     {
-      public mainDataStruct maSus;
+      public mainDataStruct mainData;
       public varValDataStruct vals;
       public varStrDataStruct strs;
     }
